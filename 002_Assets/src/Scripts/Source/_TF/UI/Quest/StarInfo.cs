@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class StarInfo
+{
+    public GameObject mGameObject;
+    public bool mIsActive;
+}

@@ -1,0 +1,19 @@
+using System;
+
+using JsonObject = Melnomex.Server.Util.JsonObject;
+using JsonArray = Melnomex.Server.Util.JsonArray;
+using Util = Melnomex.Server.Util.Util;
+
+namespace Melnomex.Server.API
+{
+	public class Kudos_WinnerPair 
+	{
+		public string Uid { get; set; }
+		public int Type { get; set; }
+
+		/// <summary>
+		/// Access source JSON object used to construct this object
+		/// </summary>
+		public JsonObject Json { get; set; }
+	}
+}

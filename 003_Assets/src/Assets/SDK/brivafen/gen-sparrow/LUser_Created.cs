@@ -1,0 +1,18 @@
+using JsonObject = Melnomex.Server.Util.JsonObject;
+using JsonArray = Melnomex.Server.Util.JsonArray;
+using Util = Melnomex.Server.Util.Util;
+
+namespace Melnomex.Server.API
+{
+	public class LUser_Created 
+	{
+		public string Uid { get; set; }
+		public string Luid { get; set; }
+		public string Ltoken { get; set; }
+
+		/// <summary>
+		/// Access source JSON object used to construct this object
+		/// </summary>
+		public JsonObject Json { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using JsonObject = Melnomex.Server.Util.JsonObject;
+using JsonArray = Melnomex.Server.Util.JsonArray;
+using Util = Melnomex.Server.Util.Util;
+
+namespace Melnomex.Server.API
+{
+	public class LibraryMap : RTPBody 
+	{
+		/// <summary>
+		/// Access source JSON object used to construct this object
+		/// </summary>
+		public JsonObject Json { get; set; }
+	}
+}

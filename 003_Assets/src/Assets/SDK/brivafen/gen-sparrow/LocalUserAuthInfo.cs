@@ -1,0 +1,18 @@
+using JsonObject = Melnomex.Server.Util.JsonObject;
+using JsonArray = Melnomex.Server.Util.JsonArray;
+using Util = Melnomex.Server.Util.Util;
+
+namespace Melnomex.Server.API
+{
+	public class LocalUserAuthInfo 
+	{
+		public string Username { get; set; }
+		public string Password { get; set; }
+		public string Token { get; set; }
+
+		/// <summary>
+		/// Access source JSON object used to construct this object
+		/// </summary>
+		public JsonObject Json { get; set; }
+	}
+}

@@ -1,0 +1,19 @@
+using JsonObject = Melnomex.Server.Util.JsonObject;
+using JsonArray = Melnomex.Server.Util.JsonArray;
+using Util = Melnomex.Server.Util.Util;
+
+namespace Melnomex.Server.API
+{
+	public class Kudos_TopWinner : RTPBody 
+	{
+		public string GameName { get; set; }
+		public string GameType { get; set; }
+		public int? Win { get; set; }
+		public int? ViewTime { get; set; }
+
+		/// <summary>
+		/// Access source JSON object used to construct this object
+		/// </summary>
+		public JsonObject Json { get; set; }
+	}
+}

@@ -1,0 +1,33 @@
+#pragma warning disable 108, 114, 219, 649, 936, 1591
+using Melnomex.Server.Util;
+using Melnomex.Server.API;
+using Melnomex.Server.API.Chat;
+namespace Melnomex.Server.Codecs.Chat {
+public class Chat_UserBannedCodec : CodecSupport  {
+public const string UID = "uid";
+public const string REASON = "reason";
+// Constructor
+public Chat_UserBannedCodec()   : base("chat.userBanned", typeof(Chat_UserBanned))  { 
+}
+
+// DECODER
+public override void decode(JsonObject json, object obj){
+factory.decode(json, typeof(RTPBody), obj);
+Chat_UserBanned b = (Chat_UserBanned)obj;
+b.Uid =  json.getString(UID, true);
+b.Reason =  json.getString(REASON, false);
+b.Json = json;
+} // end decode()
+
+//ENCODER
+public override void encode(object obj, JsonObject json){
+factory.encode(obj, typeof(RTPBody), json);
+Chat_UserBanned b = (Chat_UserBanned)obj;
+json.putString(UID, b.Uid);
+if( b.Reason != null ){
+ json.putString(REASON, b.Reason);
+}
+} // end encode()
+
+} // end Chat_UserBannedCodec
+} // end package

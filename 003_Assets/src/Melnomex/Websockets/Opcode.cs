@@ -1,0 +1,12 @@
+namespace Melnomex.Websockets
+{
+	public enum Opcode
+	{
+		Continuation = 0,
+		Text = 1,
+		Binary = 2,
+		Close = 8,
+		Ping = 9,
+		Pong = 10
+	}
+}

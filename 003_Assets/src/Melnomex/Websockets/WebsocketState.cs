@@ -1,0 +1,13 @@
+namespace Melnomex.Websockets
+{
+	public enum WebsocketState
+	{
+		Initial,
+		ReadyToConnect,
+		SocketConnected,
+		Handshaking,
+		Connected,
+		Disconnecting,
+		Disconnected
+	}
+}

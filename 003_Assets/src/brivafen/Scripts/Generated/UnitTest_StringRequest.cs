@@ -1,0 +1,29 @@
+namespace Melnomex.Server.API {
+    using System.Text;
+
+    /// <summary>
+    /// A request with a long parameter to test the proper behavior of var-length string encoders.
+    /// </summary>
+    public class UnitTest_StringRequest : Melnomex.Server.API.OWBody {
+        public const string TYPE = "test.stringReq";
+
+        public UnitTest_StringRequest() : 
+                base("test.stringReq") {
+        }
+
+        public string I {
+            get;
+            set;
+        }
+
+        public string J {
+            get;
+            set;
+        }
+
+        public override void ParamString(StringBuilder s) {
+            s.Append(", I=" + this.I);
+            s.Append(", J=" + this.J);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using Melnomex.Server.API;
+using Melnomex.Server.Util;
+using Codec = Melnomex.Server.Util.CodecSupport;
+
+namespace Melnomex.Server.Codecs
+{
+    /// <summary>
+    /// Codec to encode and decode messages that are sent and received over the message bus.
+    /// </summary>
+    public class URel_GiftsCollectedCodec : Codec
+    {
+        public const String RESULTS = "results";
+
+        public URel_GiftsCollectedCodec() : base("gifts.giftsCollected", typeof(URel_GiftsCollected))
+        {
+        }
+
+        public override void decode(JsonObject json, Object obj)
+        {
+            factory.decode(json, typeof(User_BalanceUpdatedBase), obj);
+            URel_GiftsCollected instance = (URel_GiftsCollected) obj;
+            if (json.has(RESULTS) && (json.get(RESULTS, false) != null)) {
+                instance.Results = this.decodeList<UserGift>(json, RESULTS, typeof(UserGift), true);
+            } else {
+                throw new Exception("Missing required value in encoding: URel_GiftsCollected.Results");
+            }
+
+            instance.Json = json;
+        }
+
+        public override void encode(Object obj, JsonObject json)
+        {
+            factory.encode(obj, typeof(User_BalanceUpdatedBase), json);
+            URel_GiftsCollected instance = (URel_GiftsCollected) obj;
+            if (instance.Results != null) {
+                json.put(RESULTS, this.encodeList<UserGift>(instance.Results, typeof(UserGift)));
+            } else {
+                throw new Exception("Property cannot be non-null: URel_GiftsCollected.Results");
+            }
+        }
+    }
+}
