@@ -19,6 +19,8 @@ public abstract class OWObject
 
     public JsonObject Json { get; set; }
 
+    public static string ListToString<T> (List<T> list) { return ListToString ((IList)list); }
+
     public static string ListToString (IList list)
     {
         if (list == null) {

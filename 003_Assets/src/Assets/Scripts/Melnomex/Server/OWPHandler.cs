@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Melnomex.Server.API;
-using Melnomex.Server.Exceptions;
 
 namespace Melnomex.Server
 {
