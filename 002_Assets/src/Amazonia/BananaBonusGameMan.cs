@@ -299,8 +299,8 @@ public class BananaBonusGameMan : MonoBehaviour {
     
     void SetMaterialGradient(int anId,GameObject go)
 	{
-		ZsG_materialGradient []grad= new ZsG_materialGradient[2];
-		grad=go.GetComponents<ZsG_materialGradient>();
+		StuffMaterialGradient []grad= new StuffMaterialGradient[2];
+		grad=go.GetComponents<StuffMaterialGradient>();
 		for (int i=0; i<grad.Length; ++i)
 		{
 			if(grad[i].myId==anId){

@@ -1,6 +1,5 @@
 using System.Collections;
 using System.Collections.Generic;
-using Melnomex.Net.Command;
 using UnityEngine;
 
 public class GardenBonusGameMan : MonoBehaviour 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Melnomex.Net.Command;
 using UnityEngine;
 using Melnomex.Client.Core.RTP.Base;
 using Melnomex.Client.Core.Context;
@@ -79,7 +78,7 @@ public class GenHiddenGameMan : MonoBehaviour
 	public void MiniGameInit()
 	{
 		UIRoot root = NGUITools.FindInParents<UIRoot>(BottomGui.mInstance.gameObject);
-		mBottomMiniGameGui = TF_MyTools.AddChildPrefab(root.gameObject, "Prefabs/BottomHiddenGameGuiPrefab").GetComponent<BottomHiddenGameGui>();
+		mBottomMiniGameGui = MyTools.AddChildPrefab(root.gameObject, "Prefabs/BottomHiddenGameGuiPrefab").GetComponent<BottomHiddenGameGui>();
 		mBottomMiniGameGui.BottomGuiInit(mStringNames, 30.0f, gameObject, -1);
 
 		int[] award = DGame.mInstance.GetBonusArray();

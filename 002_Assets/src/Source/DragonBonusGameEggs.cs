@@ -166,7 +166,7 @@ public class DragonBonusGameEggs : MonoBehaviour
                     Sfx.PlaySfx("StartMiniGame");
 
 					UIRoot tUIRoot = NGUITools.FindInParents<UIRoot>(BottomGui.mInstance.gameObject);
-					mBottomMiniGameGui = TF_MyTools.AddChildPrefab(tUIRoot.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
+					mBottomMiniGameGui = MyTools.AddChildPrefab(tUIRoot.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
 					mBottomMiniGameGui.strBgSpriteName = "foot";
 					mBottomMiniGameGui.strMiniguiOpenSpriteName = new string[]{"closed", "base_button", "2x_button", "end_button"};
 					mBottomMiniGameGui.BonusHudInit(gameObject);

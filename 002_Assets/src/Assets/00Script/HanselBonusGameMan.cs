@@ -112,8 +112,8 @@ public class HanselBonusGameMan : MonoBehaviour
 
 	void SetMaterialGradient(int anId, GameObject go)
 	{
-		ZsG_materialGradient[] mg = new ZsG_materialGradient[2];
-		mg = go.GetComponents<ZsG_materialGradient>();
+		StuffMaterialGradient[] mg = new StuffMaterialGradient[2];
+		mg = go.GetComponents<StuffMaterialGradient>();
 		int countMg = mg.Length;
 		for (int i = 0; i < countMg; i++)
 		{

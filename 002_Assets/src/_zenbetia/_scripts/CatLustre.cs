@@ -42,7 +42,7 @@ public class CatLustreGameMan : MonoBehaviour {
 
 	public void MiniGameInit() {
 		UIRoot uiRoot = NGUITools.FindInParents<UIRoot>(BottomGui.mInstance.gameObject);
-		mBottomMiniGameGui = TF_MyTools.AddChildPrefab(uiRoot.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
+		mBottomMiniGameGui = MyTools.AddChildPrefab(uiRoot.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
 		mBottomMiniGameGui.strBgSpriteName = "foot";
 		mBottomMiniGameGui.strMiniguiOpenSpriteName = new string[] { "bottomhud_mini_closed" };
 		mBottomMiniGameGui.BonusHudInit ( this.gameObject);

@@ -649,10 +649,10 @@ public class BottomGui : MonoBehaviour
 		sprTutSpinGlow.gameObject.SetActive(false);
 		sprTutBoostGlow.gameObject.SetActive(false);
 		
-		mGoPowerUpSpinCircleCoin = TF_MyTools.FindObjectReq(gameObject, "spinTimerTexCoin");
+		mGoPowerUpSpinCircleCoin = MyTools.FindObjectReq(gameObject, "spinTimerTexCoin");
 		mGoPowerUpSpinCircleCoin.SetActive(false);
 		tex2dCoin = MyTools.GetResource( "Texture/CountdownTimerCircle_violett", typeof( Texture2D ) ) as Texture2D;
-		mGoPowerUpSpinCircleXp = TF_MyTools.FindObjectReq(gameObject, "spinTimerTexXp");
+		mGoPowerUpSpinCircleXp = MyTools.FindObjectReq(gameObject, "spinTimerTexXp");
 		mGoPowerUpSpinCircleXp.SetActive(false);
 		tex2dXp = MyTools.GetResource( "Texture/CountdownTimerCircle_green", typeof( Texture2D ) ) as Texture2D;
 
@@ -1689,7 +1689,7 @@ public class BottomGui : MonoBehaviour
 		}
 		
 		BoostInfo boost = DGame.GetBoost( aSelectedPW );
-		if ( boost != null && boost.mType != BoostInfo.Type.None )
+		if ( boost != null && boost.mType != BoostInfo.Type.Unknown )
 		{
 			HUDPWState newPW = new HUDPWState();
 			newPW.mPW = aSelectedPW;
@@ -1750,7 +1750,7 @@ public class BottomGui : MonoBehaviour
 
 	public void SetDepthRelative(GameObject aObj, string aName, int aRelDepth)
 	{
-		GameObject go = TF_MyTools.FindObjectReq(aObj, aName);
+		GameObject go = MyTools.FindObjectReq(aObj, aName);
 		if (go != null)
 		{
 			SetDepthRelative(go, aRelDepth);
@@ -1821,7 +1821,7 @@ public class BottomGui : MonoBehaviour
 	private static HUDPWState StartPowerup(string aSelectedPW)
 	{
 		BoostInfo boost = DGame.GetBoost( aSelectedPW );
-		if ( boost != null && boost.mType != BoostInfo.Type.None )
+		if ( boost != null && boost.mType != BoostInfo.Type.Unknown )
 		{
 			if (boost.mType == BoostInfo.Type.Coin)
 			{

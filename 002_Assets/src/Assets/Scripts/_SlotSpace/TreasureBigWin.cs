@@ -1,5 +1,4 @@
 using System.Collections;
-using DarkTonic.MasterAudio;
 using UnityEngine;
 
 public class TreasureBigWin : MonoBehaviour

@@ -41,7 +41,7 @@ public class DragonBigWin:MonoBehaviour {
         inGameTableBg.SetActive(true);
         for (int i = 0; i < inGameElements.Length; i++)
         {
-            FenneRia_materialGradient mat = inGameElements[i].GetComponent<FenneRia_materialGradient>();
+            StuffMaterialGradient mat = inGameElements[i].GetComponent<StuffMaterialGradient>();
             mat.enabled = true;
         }
         inGameParticle1.Play();
@@ -51,7 +51,7 @@ public class DragonBigWin:MonoBehaviour {
     {
         for (int i = 0; i < inGameElements.Length; i++)
         {
-            FenneRia_materialGradient mat = inGameElements[i].GetComponent<FenneRia_materialGradient>();
+            StuffMaterialGradient mat = inGameElements[i].GetComponent<StuffMaterialGradient>();
             mat.enabled = false;
         }
         inGameParticle1.Stop();

@@ -248,7 +248,7 @@ public class DragonBonusGame : MonoBehaviour {
                     InGameGui.PopUpTableActivate(InGameGui.PopUpState.DragonMiniGameStart, "" + mBaseValue, gameObject, 1);
                     Sfx.PlaySfx("StartMiniGame");
                     UIRoot uir = NGUITools.FindInParents<UIRoot>(BottomGui.mInstance.gameObject);
-                    mBottomMiniGameGui = TF_MyTools.AddChildPrefab(uir.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
+                    mBottomMiniGameGui = MyTools.AddChildPrefab(uir.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
 					
                     mBottomMiniGameGui.strBgSpriteName = "foot";
                     mBottomMiniGameGui.strSprWinName = "counter";

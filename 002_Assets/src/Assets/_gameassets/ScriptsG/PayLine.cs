@@ -573,8 +573,3 @@ public class PayLine : MonoBehaviour
 
 }
 
-public class PLOrder
-{
-	public float mY;
-	public int mNdx;
-}

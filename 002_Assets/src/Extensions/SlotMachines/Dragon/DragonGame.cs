@@ -475,9 +475,9 @@ public class DragonGame : DGame {
                 mGameSpace.transform.localPosition = mGameSpaceStartPos;
                 mGameSpace.transform.eulerAngles = mGameSpaceStartRot; 
 
-                if (DragonBigWin.mInstance.zsenialisDragonTable != null)
+                if (DragonBigWin.mInstance.zenleraDragonTable != null)
                 {
-                    DragonBigWin.mInstance.zsenialisDragonTable.GetComponent<Animation>().Play("collapse");
+                    DragonBigWin.mInstance.zenleraDragonTable.GetComponent<Animation>().Play("collapse");
                 }
 
                 if (mGameSpaceFrame != null)
@@ -590,10 +590,10 @@ public class DragonGame : DGame {
                 mCnt = 0.0f;
                 mPrepareFreeSpinPhase = 4;
 
-                if (DragonBigWin.mInstance.zsenialisDragonTable != null)
+                if (DragonBigWin.mInstance.zenleraDragonTable != null)
                 {
 
-                    DragonBigWin.mInstance.zsenialisDragonTable.GetComponent<Animation>().Play("explode");
+                    DragonBigWin.mInstance.zenleraDragonTable.GetComponent<Animation>().Play("explode");
 
                 }
                 
@@ -701,10 +701,10 @@ public class DragonGame : DGame {
             mGameSpace.transform.localPosition = mGameSpaceFreeSpinEndPos.localPosition;
             mGameSpace.transform.rotation = mGameSpaceFreeSpinEndPos.rotation;
 
-            if (DragonBigWin.mInstance.zsenialisDragonTable != null)
+            if (DragonBigWin.mInstance.zenleraDragonTable != null)
             {
 
-                DragonBigWin.mInstance.zsenialisDragonTable.GetComponent<Animation>().Play("collapse");
+                DragonBigWin.mInstance.zenleraDragonTable.GetComponent<Animation>().Play("collapse");
 
             }
         }
@@ -762,9 +762,9 @@ public class DragonGame : DGame {
 
                         if (mFreeSpinEndWhithoutMiniGame)
                         {
-                            if (DragonBigWin.mInstance.zsenialisDragonTable != null)
+                            if (DragonBigWin.mInstance.zenleraDragonTable != null)
                             {
-                                DragonBigWin.mInstance.zsenialisDragonTable.GetComponent<Animation>().Play("explode");
+                                DragonBigWin.mInstance.zenleraDragonTable.GetComponent<Animation>().Play("explode");
                             }
 
                             if (mGameSpaceFrame != null)
@@ -815,9 +815,9 @@ public class DragonGame : DGame {
                     mGameSpace.transform.localPosition = mGameSpaceStartPos;
                     mGameSpace.transform.eulerAngles = mGameSpaceStartRot; 
 
-                    if (DragonBigWin.mInstance.zsenialisDragonTable != null)
+                    if (DragonBigWin.mInstance.zenleraDragonTable != null)
                     {
-                        DragonBigWin.mInstance.zsenialisDragonTable.GetComponent<Animation>().Play("collapse");
+                        DragonBigWin.mInstance.zenleraDragonTable.GetComponent<Animation>().Play("collapse");
                     }
                     if (mGameSpaceFrame != null)
                     {
@@ -832,7 +832,7 @@ public class DragonGame : DGame {
             }
 
     public void PopUpEnd(int aId) {
-        if (aId == (int)InGameGui.PopUpState.WonJackPot) {
+        if (aId == 77) {
            
             mJPDialogOn = false;
             mBottomGUI.SetHudState(BottomGui.SpinState.Normal);

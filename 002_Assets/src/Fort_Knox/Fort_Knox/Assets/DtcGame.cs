@@ -9,11 +9,9 @@ using Melnomex.API;
 using Melnomex.Client.Core.RTP.Base;
 using Melnomex.Client.Core.RTP.ServiceHandlers;
 using Melnomex.Client.Core.Connection;
-using Melnomex.IO.Request;
 using Melnomex.Client.Core.App;
 using Melnomex.Client.Core.Slots.Results;
 using Melnomex.Client.Core;
-using Melnomex.Server.API.Slot;
 using Melnomex.Server.API.OWSlots;
 
 public class DGame : MonoBehaviour
@@ -239,7 +237,7 @@ public class DGame : MonoBehaviour
 	}
 	
 	// Use this for initialization
-	void Awake()
+	protected void Awake()
 	{
 		LocalMachine.mUseMod = false;
 		//Select MainCamera
@@ -389,7 +387,7 @@ public class DGame : MonoBehaviour
 	}
 	
 	// Use this for initialization
-	void Start ()
+	protected void Start ()
 	{
 		SetInitialReelState();
 
@@ -417,7 +415,7 @@ public class DGame : MonoBehaviour
 	}
 
 	// Update is called once per frame
-	void Update ()
+	protected void Update ()
 	{
 		float dt = Time.deltaTime;
 		if (dt > 50f/1000f) {

@@ -218,7 +218,7 @@ public class EasterMini : MonoBehaviour
 	private void Init()
 	{
 		UIRoot r = NGUITools.FindInParents<UIRoot> (BottomGui.mInstance.gameObject);
-		mBottomMiniGameGui = TF_MyTools.AddChildPrefab (r.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
+		mBottomMiniGameGui = MyTools.AddChildPrefab (r.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
 		mBottomMiniGameGui.strBgSpriteName = "foot";
 		mBottomMiniGameGui.strMiniguiOpenSpriteName = new string[]{"bottomhud_mini_closed"};
 		mBottomMiniGameGui.BonusHudInit(gameObject);

@@ -270,7 +270,7 @@ public class NutCracker : MonoBehaviour {
 	void Init()
 	{
         UIRoot uiRoot = NGUITools.FindInParents<UIRoot>(BottomGui.mInstance.gameObject);
-        mBottomMiniGameGui = TF_MyTools.AddChildPrefab(uiRoot.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
+        mBottomMiniGameGui = MyTools.AddChildPrefab(uiRoot.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent<BottomMiniGameGui>();
 
 		mBottomMiniGameGui.strBgSpriteName = "foot";
 		mBottomMiniGameGui.strMiniguiOpenSpriteName = new string[] { "bottomhud_mini_closed" };

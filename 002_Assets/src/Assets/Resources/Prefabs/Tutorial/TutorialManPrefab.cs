@@ -91,7 +91,7 @@ public class TutorialManPrefab : MonoBehaviour
 			{
 				BottomGui.mInstance.sprTutSpinGlow.gameObject.SetActive(true);
 				BottomGui.mInstance.sprTutBg.gameObject.SetActive(true);
-				GameObject lBgG = TF_MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
+				GameObject lBgG = MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
 				lBgG.GetComponent<UISprite>().SetDimensions(1600, 300);
 				lBgG.transform.localPosition = new Vector3(0, 470, 0);
 				Color lColor = new Color(1, 1, 1, 0.4f);
@@ -134,13 +134,13 @@ public class TutorialManPrefab : MonoBehaviour
 				BottomGui.mInstance.sprTutBoostGlow.gameObject.SetActive(true);
 			}
 			BottomGui.mInstance.sprTutBg.gameObject.SetActive(true);
-			GameObject lBgG = TF_MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
+			GameObject lBgG = MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
 			lBgG.GetComponent<UISprite>().SetDimensions(1600, 300);
 			lBgG.transform.localPosition = new Vector3(0, 470, 0);
 			Color lColor = new Color(1, 1, 1, 0.4f);
 			SetBtnBgColor(lColor);
 			
-			GameObject lShareBg = TF_MyTools.FindObjectReq(BottomGui.mInstance.btnBoosts.gameObject, "Background");
+			GameObject lShareBg = MyTools.FindObjectReq(BottomGui.mInstance.btnBoosts.gameObject, "Background");
 			boostOldDepth = lShareBg.GetComponent<UISprite>().depth;
 			lShareBg.GetComponent<UISprite>().depth = boostOldDepth + 4;
 		}
@@ -154,7 +154,7 @@ public class TutorialManPrefab : MonoBehaviour
 			StartCoroutine(HighlightedButtonTapHack());
 			sprBg[mType].gameObject.transform.localPosition = new Vector3(170, -130, 0);
 			BottomGui.mInstance.sprTutBg.gameObject.SetActive(true);
-			GameObject lBgG = TF_MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
+			GameObject lBgG = MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
 			lBgG.GetComponent<UISprite>().SetDimensions(1600, 300);
 			lBgG.transform.localPosition = new Vector3(0, 470, 0);
 			Color lColor = new Color(1, 1, 1, 0.4f);
@@ -468,7 +468,7 @@ public class TutorialManPrefab : MonoBehaviour
 			TweenScale.Begin (sprBg[mType].gameObject, mTweenTime, new Vector3(0, 0, 0));
 			Color lColor = new Color(1, 1, 1, 0);
 			SetBtnBgColor(lColor);
-			GameObject lBgG = TF_MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
+			GameObject lBgG = MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
 			lBgG.GetComponent<UISprite>().spriteName = string.Empty;
 			BottomGui.mInstance.sprTutBg.gameObject.SetActive(false);
 		}
@@ -477,7 +477,7 @@ public class TutorialManPrefab : MonoBehaviour
 		}
 		else if(string.Equals(mIdString, "tutorial_boosts"))
 		{
-			GameObject lShareBg = TF_MyTools.FindObjectReq(BottomGui.mInstance.btnBoosts.gameObject, "Background");
+			GameObject lShareBg = MyTools.FindObjectReq(BottomGui.mInstance.btnBoosts.gameObject, "Background");
 			lShareBg.GetComponent<UISprite>().depth = boostOldDepth;
 			BottomGui.mInstance.mTutNeedGlow = true;
 			BottomGui.mInstance.OnClickBoosts();
@@ -558,7 +558,7 @@ public class TutorialManPrefab : MonoBehaviour
 		btnBg[mType].defaultColor = aCol;
 		btnBg[mType].hover = aCol;
 		btnBg[mType].pressed = aCol;
-		GameObject lBgG = TF_MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
+		GameObject lBgG = MyTools.FindObjectReq(btnBg[mType].gameObject, "Background");
 		lBgG.GetComponent<UISprite>().color = aCol;
 	}
 	
@@ -574,7 +574,7 @@ public class TutorialManPrefab : MonoBehaviour
 	
 	void Update()
 	{
-		if(mIsNeedBigDebutPartTwo > 0 && BottomGui.mInstance != null && BottomGui.mInstance.mSpinState == SpinState.Idle && InGameGui.mInstance.mIsPopUpShow == false)
+		if(mIsNeedBigDebutPartTwo > 0 && BottomGui.mInstance != null && BottomGui.mInstance.mSpinState == BottomGui.SpinState.Normal && InGameGui.mInstance.mIsPopUpShow == false)
 		{
 			mIsNeedBigDebutPartTwo++;
 			if(mIsNeedBigDebutPartTwo > 2)

@@ -584,7 +584,7 @@ public class SPAGame : DGame
 		{
 			int x = mWinnings[mScatterNdx].mScatter[i] % 5;
 			int y = mWinnings[mScatterNdx].mScatter[i] / 5 + 1;
-			TF_Blooming_Tile bt = mReels[x].mTiles[y].GetComponent< TF_Blooming_Tile > ();
+			TF_Spa_Tile bt = mReels[x].mTiles[y].GetComponent< TF_Spa_Tile > ();
 			
 			if (bt)
 			{

@@ -61,7 +61,7 @@ public class TF_PWPanel : MonoBehaviour
     {
         mPixelScale = NGUITools.FindInParents<UIRoot>(aReceiver.gameObject).pixelSizeAdjustment;
         mTutNeedGlow = aTutNeedGlow;
-        GameObject pWP_Root = TF_MyTools.AddChild(aRoot, "PWP_Root");
+        GameObject pWP_Root = MyTools.AddChild(aRoot, "PWP_Root");
         TF_PWPanel tF_PWPanel = pWP_Root.AddComponent<TF_PWPanel>();
         int num = 2;
         tF_PWPanel.mPowerupCounts = new long[num];
@@ -86,10 +86,10 @@ public class TF_PWPanel : MonoBehaviour
         {
             tF_PWPanel.mSubPowerUpTouch[i] = true;
             tF_PWPanel.mMainPowerUpTouch[i] = true;
-            GameObject gameObject = TF_MyTools.AddChildPrefab(pWP_Root, mPrefabNames[i]);
-            GameObject gameObject2 = TF_MyTools.FindObjectReq(gameObject, "Label");
-            TF_MyTools.SetLabel(gameObject2, string.Empty + tF_PWPanel.mPowerupCounts[i]);
-            GameObject gameObject3 = TF_MyTools.FindObjectReq(gameObject, "Bubble");
+            GameObject gameObject = MyTools.AddChildPrefab(pWP_Root, mPrefabNames[i]);
+            GameObject gameObject2 = MyTools.FindObjectReq(gameObject, "Label");
+            MyTools.SetLabel(gameObject2, string.Empty + tF_PWPanel.mPowerupCounts[i]);
+            GameObject gameObject3 = MyTools.FindObjectReq(gameObject, "Bubble");
             UISprite component = gameObject3.GetComponent<UISprite>();
             string spriteName = "NumberBubble1";
             component.SetDimensions(40, 40);
@@ -107,7 +107,7 @@ public class TF_PWPanel : MonoBehaviour
             if (tF_PWPanel.mPowerupCounts[i] <= 0)
             {
                 gameObject.GetComponent<Collider>().enabled = false;
-                GameObject gameObject4 = TF_MyTools.FindObjectReq(gameObject, "Background");
+                GameObject gameObject4 = MyTools.FindObjectReq(gameObject, "Background");
                 UISprite component2 = gameObject4.GetComponent<UISprite>();
                 component2.color = mInactiveColor;
             }
@@ -175,13 +175,13 @@ public class TF_PWPanel : MonoBehaviour
     private IEnumerator ShowTutorialGlow(int i, GameObject obj, int aType, int deltaPanel, List<long> counts)
     {
         yield return new WaitForSeconds(1f);
-        GameObject goPar = TF_MyTools.FindObjectReq(BottomGui.mInstance.gameObject, "AnchorBottom");
-        GameObject objTut = TF_MyTools.AddChildPrefab(goPar, mSubPrefabNames[mActiveSub]);
+        GameObject goPar = MyTools.FindObjectReq(BottomGui.mInstance.gameObject, "AnchorBottom");
+        GameObject objTut = MyTools.AddChildPrefab(goPar, mSubPrefabNames[mActiveSub]);
         objTut.name = "tutplus" + mSubPrefabNames[mActiveSub] + i;
-        GameObject lObjA = TF_MyTools.FindObjectReq(objTut, "LabelA");
-        GameObject lObjB = TF_MyTools.FindObjectReq(objTut, "LabelB");
-        TF_MyTools.SetLabel(lObjA, "+" + mBoostInfo[i].mMultiplier + "%");
-        TF_MyTools.SetLabel(lObjB, GetFormattedTime(mBoostInfo[i].mLifeTime));
+        GameObject lObjA = MyTools.FindObjectReq(objTut, "LabelA");
+        GameObject lObjB = MyTools.FindObjectReq(objTut, "LabelB");
+        MyTools.SetLabel(lObjA, "+" + mBoostInfo[i].mMultiplier + "%");
+        MyTools.SetLabel(lObjB, GetFormattedTime(mBoostInfo[i].mLifeTime));
         GameObject goS = new GameObject();
         goS.transform.parent = mPanels[mActiveSub].transform;
         Vector3 ppp = new Vector3(240f, -aType * deltaPanel + (counts.Count - (i + 1)) * 80 - 150, 0f);
@@ -194,7 +194,7 @@ public class TF_PWPanel : MonoBehaviour
         BottomGui.mInstance.SetDepthRelative(objTut, "LabelA", 32);
         BottomGui.mInstance.SetDepthRelative(objTut, "LabelB", 32);
         BottomGui.mInstance.SetDepthRelative(objTut, "glow", 33);
-        GameObject goGlow2 = TF_MyTools.FindObjectReq(objTut, "glow");
+        GameObject goGlow2 = MyTools.FindObjectReq(objTut, "glow");
         goGlow2.SetActive(true);
     }
 
@@ -246,7 +246,7 @@ public class TF_PWPanel : MonoBehaviour
                 {
                     continue;
                 }
-                GameObject gameObject = TF_MyTools.AddChildPrefab(mPanels[mActiveSub], mSubPrefabNames[mActiveSub]);
+                GameObject gameObject = MyTools.AddChildPrefab(mPanels[mActiveSub], mSubPrefabNames[mActiveSub]);
                 gameObject.name = mSubPrefabNames[mActiveSub] + k;
                 BottomGui.mInstance.SetDepthRelative(gameObject, "Background", -38);
                 BottomGui.mInstance.SetDepthRelative(gameObject, "Bubble", -35);
@@ -257,19 +257,19 @@ public class TF_PWPanel : MonoBehaviour
                 float num4 = 1f - (float)num3 * 0.05f;
                 if (mActiveSub == 0)
                 {
-                    GameObject gameObject2 = TF_MyTools.FindObjectReq(gameObject, "glow");
+                    GameObject gameObject2 = MyTools.FindObjectReq(gameObject, "glow");
                     gameObject2.SetActive(false);
                     if (aTutNeedGlow && num3 == 0)
                     {
                         StartCoroutine(ShowTutorialGlow(k, gameObject, aType, num, list));
                     }
                 }
-                GameObject gameObject3 = TF_MyTools.FindObjectReq(gameObject, "Background");
+                GameObject gameObject3 = MyTools.FindObjectReq(gameObject, "Background");
                 UISprite component = gameObject3.GetComponent<UISprite>();
                 component.color = new Color(num4, num4, num4, 1f);
-                GameObject gameObject4 = TF_MyTools.FindObjectReq(gameObject, "LabelBubble");
-                TF_MyTools.SetLabel(gameObject4, string.Empty + list[k]);
-                GameObject gameObject5 = TF_MyTools.FindObjectReq(gameObject, "Bubble");
+                GameObject gameObject4 = MyTools.FindObjectReq(gameObject, "LabelBubble");
+                MyTools.SetLabel(gameObject4, string.Empty + list[k]);
+                GameObject gameObject5 = MyTools.FindObjectReq(gameObject, "Bubble");
                 UISprite component2 = gameObject5.GetComponent<UISprite>();
                 string spriteName = "NumberBubble1";
                 component2.SetDimensions(40, 40);
@@ -284,11 +284,11 @@ public class TF_PWPanel : MonoBehaviour
                     spriteName = "NumberBubble3";
                 }
                 component2.spriteName = spriteName;
-                GameObject gameObject6 = TF_MyTools.FindObjectReq(gameObject, "LabelA");
-                GameObject gameObject7 = TF_MyTools.FindObjectReq(gameObject, "LabelB");
-                TF_MyTools.SetLabel(gameObject6, "+" + mBoostInfo[k].mMultiplier + "%");
-                TF_MyTools.SetLabel(gameObject7, GetFormattedTime(mBoostInfo[k].mLifeTime));
-                GameObject gameObject8 = TF_MyTools.FindObjectReq(gameObject, "Icon");
+                GameObject gameObject6 = MyTools.FindObjectReq(gameObject, "LabelA");
+                GameObject gameObject7 = MyTools.FindObjectReq(gameObject, "LabelB");
+                MyTools.SetLabel(gameObject6, "+" + mBoostInfo[k].mMultiplier + "%");
+                MyTools.SetLabel(gameObject7, GetFormattedTime(mBoostInfo[k].mLifeTime));
+                GameObject gameObject8 = MyTools.FindObjectReq(gameObject, "Icon");
                 UISprite component3 = gameObject8.GetComponent<UISprite>();
                 component3.spriteName = GetPWIconName(mBoostInfo[k]);
                 if (list[k] <= 0)
@@ -320,11 +320,11 @@ public class TF_PWPanel : MonoBehaviour
             }
             if (mSubPanels.Count > 4)
             {
-                GameObject gameObject2 = TF_MyTools.AddChildPrefab(mPanels[mActiveSub], "Prefabs/BoostArrow");
+                GameObject gameObject2 = MyTools.AddChildPrefab(mPanels[mActiveSub], "Prefabs/BoostArrow");
                 gameObject2.transform.localScale = Vector3.zero;
                 iTween.ScaleTo(gameObject2, iTween.Hash("x", 1f, "y", -1f, "z", 1f, "time", 0.2f, "easetype", iTween.EaseType.easeInOutSine, "islocal", true, "delay", 0.7f));
                 gameObject2.GetComponent<Collider>().enabled = false;
-                GameObject gameObject3 = TF_MyTools.FindObjectReq(gameObject2, "Background");
+                GameObject gameObject3 = MyTools.FindObjectReq(gameObject2, "Background");
                 UISprite component = gameObject3.GetComponent<UISprite>();
                 component.color = new Color(0.5f, 0.5f, 0.5f, 1f);
                 TF_Tween component6 = gameObject2.GetComponent<TF_Tween>();
@@ -335,7 +335,7 @@ public class TF_PWPanel : MonoBehaviour
                 mSubPanels.Add(gameObject2);
                 mArrowIndexUp = mSubPanels.Count - 1;
 
-                GameObject gg = TF_MyTools.AddChildPrefab(mPanels[mActiveSub], "Prefabs/BoostArrow");
+                GameObject gg = MyTools.AddChildPrefab(mPanels[mActiveSub], "Prefabs/BoostArrow");
                 gg.transform.localScale = Vector3.zero;
                 iTween.ScaleTo(gg, iTween.Hash("x", 1f, "y", 1f, "z", 1f, "time", 0.2f, "easetype", iTween.EaseType.easeInOutSine, "islocal", true, "delay", 0.8f));
                 TF_Tween clGge = gg.GetComponent<TF_Tween>();
@@ -365,7 +365,7 @@ public class TF_PWPanel : MonoBehaviour
         {
             GameObject gg1 = mSubPanels[mArrowIndexUp];
             gg1.GetComponent<Collider>().enabled = false;
-            GameObject gameObject3 = TF_MyTools.FindObjectReq(gg1, "Background");
+            GameObject gameObject3 = MyTools.FindObjectReq(gg1, "Background");
             UISprite component = gameObject3.GetComponent<UISprite>();
             component.color = new Color(0.5f, 0.5f, 0.5f, 1f);
         }
@@ -373,7 +373,7 @@ public class TF_PWPanel : MonoBehaviour
         {
             GameObject gg1 = mSubPanels[mArrowIndexUp];
             gg1.GetComponent<Collider>().enabled = true;
-            GameObject gameObject3 = TF_MyTools.FindObjectReq(gg1, "Background");
+            GameObject gameObject3 = MyTools.FindObjectReq(gg1, "Background");
             UISprite component = gameObject3.GetComponent<UISprite>();
             component.color = new Color(1f, 1f, 1f, 1f);
         }
@@ -382,7 +382,7 @@ public class TF_PWPanel : MonoBehaviour
         {
             GameObject gg1 = mSubPanels[mArrowIndexDown];
             gg1.GetComponent<Collider>().enabled = false;
-            GameObject gameObject3 = TF_MyTools.FindObjectReq(gg1, "Background");
+            GameObject gameObject3 = MyTools.FindObjectReq(gg1, "Background");
             UISprite component = gameObject3.GetComponent<UISprite>();
             component.color = new Color(0.5f, 0.5f, 0.5f, 1f);
         }
@@ -390,7 +390,7 @@ public class TF_PWPanel : MonoBehaviour
         {
             GameObject gg1 = mSubPanels[mArrowIndexDown];
             gg1.GetComponent<Collider>().enabled = true;
-            GameObject gameObject3 = TF_MyTools.FindObjectReq(gg1, "Background");
+            GameObject gameObject3 = MyTools.FindObjectReq(gg1, "Background");
             UISprite component = gameObject3.GetComponent<UISprite>();
             component.color = new Color(1f, 1f, 1f, 1f);
         }

@@ -51,7 +51,7 @@ public class BottomMiniGameGui : MonoBehaviour
        
 		labMinigui = new UILabel[sprMinigui.Length];
 		for (int i = 0; i < labMinigui.Length; i++) {
-			labMinigui [i] = TF_MyTools.FindObjectReq (sprMinigui [i].gameObject, "labMini").GetComponent<UILabel> ();
+			labMinigui [i] = MyTools.FindObjectReq (sprMinigui [i].gameObject, "labMini").GetComponent<UILabel> ();
 			labMinigui [i].text = string.Empty;
 			sprMinigui [i].atlas = BottomGui.mInstance.myAtlas;
 			sprMinigui [i].spriteName = strMiniguiOpenSpriteName [0];
@@ -67,14 +67,14 @@ public class BottomMiniGameGui : MonoBehaviour
 		mReceiver = aReceiver;
 
         // Free Spin Bonus 浮动图标改变
-        UISprite sprCoin = TF_MyTools.FindObjectReq(sprWin.gameObject, "sprCoin").GetComponent<UISprite>();
+        UISprite sprCoin = MyTools.FindObjectReq(sprWin.gameObject, "sprCoin").GetComponent<UISprite>();
         sprCoin.spriteName = "sky_coin_small";
-        UISprite sprCoin2 = TF_MyTools.FindObjectReq(labWinBig.gameObject, "Sprite").GetComponent<UISprite>();
+        UISprite sprCoin2 = MyTools.FindObjectReq(labWinBig.gameObject, "Sprite").GetComponent<UISprite>();
         sprCoin2.spriteName = "sky_coin_small";
 
         labMinigui = new UILabel[sprMinigui.Length];
 		for (int i = 0; i < labMinigui.Length; i++) {
-			labMinigui [i] = TF_MyTools.FindObjectReq (sprMinigui [i].gameObject, "labMini").GetComponent<UILabel> ();
+			labMinigui [i] = MyTools.FindObjectReq (sprMinigui [i].gameObject, "labMini").GetComponent<UILabel> ();
 			labMinigui [i].text = string.Empty;
 			sprMinigui [i].atlas = BottomGui.mInstance.myAtlas;
 			sprMinigui [i].spriteName = strMiniguiOpenSpriteName [0];
@@ -92,7 +92,7 @@ public class BottomMiniGameGui : MonoBehaviour
 		sprWin.spriteName = strSprWinName;
 
 		// 修改 取回按钮
-		UISprite sprButton = TF_MyTools.FindObjectReq (btnCancel.gameObject, "Background").GetComponent<UISprite> ();
+		UISprite sprButton = MyTools.FindObjectReq (btnCancel.gameObject, "Background").GetComponent<UISprite> ();
 		sprButton.atlas = BottomGui.mInstance.myAtlas;
 		sprButton.SetDimensions (128, 180);
 		btnCancel.gameObject.transform.localPosition = new Vector3 (500, 52, 0f);
@@ -118,7 +118,7 @@ public class BottomMiniGameGui : MonoBehaviour
 
         labMinigui = new UILabel[sprMinigui.Length];
 		for (int i = 0; i < labMinigui.Length; i++) {
-			labMinigui [i] = TF_MyTools.FindObjectReq (sprMinigui [i].gameObject, "labMini").GetComponent<UILabel> ();
+			labMinigui [i] = MyTools.FindObjectReq (sprMinigui [i].gameObject, "labMini").GetComponent<UILabel> ();
 			labMinigui [i].text = string.Empty;
 			sprMinigui [i].atlas = BottomGui.mInstance.myAtlas;
 			sprMinigui [i].spriteName = strMiniguiOpenSpriteName [0];

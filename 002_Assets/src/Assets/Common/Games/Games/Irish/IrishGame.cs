@@ -215,12 +215,12 @@ public class IrishGame : DGame
                     if (winSymbol == aWin.mSymbol)
                     {
                         this.mPLEffectCnt++;
-                        this.PlaySymbolEffect(aWin.mSymbol, aWin.mPayline, i, new DGame.EffectDoneCallback(this.MyEffectDoneCallback), (float)i * 0.1f);
+                        this.PlaySymbolEffect(aWin.mSymbol, aWin.mPayline, i, new EffectDoneCallback(this.MyEffectDoneCallback), (float)i * 0.1f);
                     }
                     else if (winSymbol == LocalServer.GetWildIndex())
                     {
                         this.mPLEffectCnt++;
-                        this.PlaySymbolEffect(LocalServer.GetWildIndex(), aWin.mPayline, i, new DGame.EffectDoneCallback(this.MyEffectDoneCallback), (float)i * 0.1f);
+                        this.PlaySymbolEffect(LocalServer.GetWildIndex(), aWin.mPayline, i, new EffectDoneCallback(this.MyEffectDoneCallback), (float)i * 0.1f);
                     }
                 }
             }

@@ -150,7 +150,7 @@ public class  IrishBonusGameMan : MonoBehaviour
         if (mAward[mActAwardCount] > 0)
         {
             Sfx.PlaySfx("TreasureBox");
-            mBottomMiniGameGui.SetLabel(mActAwardCount, mAward[mActAwardCount]);
+            mBottomMiniGameGui.SetLabel(mActAwardCount, mAward[mActAwardCount], "", Color.black, 1);
             if (mChestTreasure[aId] != null)
             {
                 mChestTreasure[aId].SetActive(true);
@@ -324,7 +324,7 @@ public class  IrishBonusGameMan : MonoBehaviour
     void CreateBottomSpecUi()
     {
         UIRoot root = NGUITools.FindInParents<UIRoot>(BottomGui.mInstance.gameObject);
-        mBottomMiniGameGui = TF_MyTools.AddChildPrefab(root.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent <BottomMiniGameGui>();
+        mBottomMiniGameGui = MyTools.AddChildPrefab(root.gameObject, "Prefabs/BottomMiniGameGuiPrefab").GetComponent <BottomMiniGameGui>();
         mBottomMiniGameGui.strBgSpriteName = "foot";
         mBottomMiniGameGui.strMiniguiOpenSpriteName = new string[] { "minigame_closed", "minigame_open", "minigame_end_text", "" };
         mBottomMiniGameGui.BonusHudInitIrish(this.gameObject);

@@ -2,8 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using Utility;
-using FBSpriteLib;
 
 public class AmazoniaGame : DGame
 {

@@ -1,0 +1,4 @@
+public enum DropTextState
+{
+	GROW, WAIT, FADE
+}

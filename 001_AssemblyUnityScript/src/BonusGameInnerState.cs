@@ -1,0 +1,4 @@
+public enum BonusGameInnerState
+{
+	INACTIVE, CAMGOIN, INGAME, OVER_WAIT, CAMGOBACK, HIDING
+}

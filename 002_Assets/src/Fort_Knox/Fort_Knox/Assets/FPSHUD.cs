@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Marks the game camera: DGame.Awake takes the MainCamera-tagged camera that carries it.
+public class FPSHUD : MonoBehaviour
+{
+}

@@ -1,0 +1,144 @@
+// The scenes Unity would load from its scene files: root objects, their root scripts and the inspector data those need.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace Player
+{
+	public static class Scenes
+	{
+		public const string First = "DebugStarter";
+
+		public static readonly string[] Games = { "amazonia", "cats", "neon", "treasure", "pastryking", "coctail", "garden", "easter", "dragon", "irish", "hansel", "spa" };
+
+		public static void RegisterAll()
+		{
+			Engine.RegisterScene(First, Boot);
+			Engine.RegisterScene("startMenu", StartMenu);
+			Engine.RegisterScene("amazonia", () => Game<AmazoniaGame>(5));
+			Engine.RegisterScene("cats", () => Game<CatsGame>(5));
+			Engine.RegisterScene("neon", () => Game<NeonGame>(5));
+			Engine.RegisterScene("treasure", () => Game<TreasureGame>(5));
+			Engine.RegisterScene("pastryking", () => Game<PastryKingGame>(5));
+			Engine.RegisterScene("coctail", () => Game<CoctailGame>(5));
+			Engine.RegisterScene("garden", () => Game<BloomingGardenGame>(5));
+			Engine.RegisterScene("easter", () => Game<EasterGame>(5));
+			Engine.RegisterScene("dragon", () => Game<DragonGame>(6));
+			Engine.RegisterScene("irish", () => Game<IrishGame>(5));
+			Engine.RegisterScene("hansel", () => Game<HanselGame>(5));
+			Engine.RegisterScene("spa", () => Game<SPAGame>(5));
+			for (int i = 0; i < 4; i++)
+			{
+				int id = i;
+				Engine.RegisterScene(i == 0 ? "metaGame" : "metaGame" + (i + 1), () => Map(id));
+			}
+		}
+
+		// A scene root: inactive while its inspector data is set, as a loaded scene is before Awake.
+		static T Root<T>(string name, Action<T> inspector, GameObject parent = null) where T : Component
+		{
+			GameObject go = new GameObject(name);
+			go.SetActive(false);
+			if (parent != null)
+				go.transform.parent = parent.transform;
+			T c = go.AddComponent<T>();
+			inspector(c);
+			go.SetActive(true);
+			return c;
+		}
+
+		static GameObject Child(GameObject parent, string name, Vector3 pos = default(Vector3))
+		{
+			GameObject go = new GameObject(name);
+			if (parent != null)
+				go.transform.parent = parent.transform;
+			go.transform.localPosition = pos;
+			return go;
+		}
+
+		static GameObject Button(GameObject parent, string name, string text)
+		{
+			GameObject go = Child(parent, name);
+			go.AddComponent<UIButton>();
+			go.AddComponent<BoxCollider>();
+			Child(go, "Label").AddComponent<UILabel>().text = text;
+			return go;
+		}
+
+		static GameObject UIRoot()
+		{
+			GameObject root = new GameObject("UI Root");
+			root.AddComponent<UIRoot>();
+			GameObject cam = Child(root, "Camera");
+			cam.AddComponent<Camera>().orthographic = true;
+			return root;
+		}
+
+		static void Boot()
+		{
+			GameObject ui = UIRoot();
+			GameObject popup = Child(ui, "PopupList");
+			UIPopupList list = popup.AddComponent<UIPopupList>();
+			list.items.Add(WInit.GetServer() ?? "");
+			list.value = list.items[0];
+			Button(ui, "Offline", "Offline");
+			Button(ui, "Online", "Online");
+			Button(ui, "DeletePrefs", "Delete prefs");
+			Root<DebugStarter>("DebugStarter", d => d.PopupList = popup);
+		}
+
+		static void StartMenu()
+		{
+			GameObject ui = UIRoot();
+			Root<MainMenuGui>("MainMenuGui", m =>
+			{
+				m.mPanelSlots = Child(ui, "PanelSlots").AddComponent<UIPanel>();
+				for (int i = 1; i <= 12; i++)
+					Button(m.mPanelSlots.gameObject, "" + i, Games[i - 1]);
+				m.mPanelLoading = Child(ui, "PanelLoading").AddComponent<UIPanel>();
+				m.mPanelBottomLeft = Child(ui, "PanelBottomLeft").AddComponent<UIPanel>();
+				m.mLabQuestNumber = Child(m.mPanelBottomLeft.gameObject, "QuestNumber").AddComponent<UILabel>();
+				m.mBtnLeft = Button(m.mPanelBottomLeft.gameObject, "Left", "<").GetComponent<UIButton>();
+				m.mBtnRight = Button(m.mPanelBottomLeft.gameObject, "Right", ">").GetComponent<UIButton>();
+				Button(m.mPanelBottomLeft.gameObject, "Map", "Map");
+			}, ui);
+		}
+
+		// A slot game scene: the game camera, the NGUI root with the objects BottomGui finds, and the DGame subclass with its reels.
+		static void Game<T>(int reelCount) where T : DGame
+		{
+			GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
+			cam.transform.position = new Vector3(40, 5, -100);
+			cam.AddComponent<Camera>();
+			cam.AddComponent<FPSHUD>();
+			GameObject ui = UIRoot();
+			Child(ui, "InGameGui");
+			Child(ui, "PayTableGui");
+			Child(null, "TopLeft", new Vector3(30, 10, -70));
+			Child(null, "BottomRight", new Vector3(50, 0, -70));
+			Root<T>(typeof(T).Name, g =>
+			{
+				g.GUIRoot = Child(ui, "GUIRoot");
+				g.PayLineRoot = Child(ui, "PayLineRoot");
+				g.PayLineRoot.AddComponent<UIPanel>();
+				g.PayLinePrefabName = "PayLinesPrefab";
+				g.CanvasTopLeft = GameObject.Find("TopLeft");
+				g.CanvasBottomRight = GameObject.Find("BottomRight");
+				for (int i = 0; i < reelCount; i++)
+					g.mReels.Add(Child(g.gameObject, "Reel" + i, new Vector3(32 + i * 4, 5, -70)).AddComponent<Reel>());
+			});
+		}
+
+		// A lobby quest map scene: LobbyMapQuest with its touch helper, and the map GUI.
+		static void Map(int id)
+		{
+			GameObject ui = UIRoot();
+			Root<LobbyMapQuest>("LobbyMapQuest", q =>
+			{
+				q.myId = id;
+				q.gameObject.AddComponent<LobbyMapGuiTouch>();
+				q.goGuiRoot = Child(ui, "GuiRoot");
+			});
+		}
+	}
+}
