@@ -5,7 +5,7 @@ using UnityEngine;
 
 namespace Player
 {
-	public static class Scenes
+	public static partial class Scenes
 	{
 		public const string First = "DebugStarter";
 
@@ -15,18 +15,18 @@ namespace Player
 		{
 			Engine.RegisterScene(First, Boot);
 			Engine.RegisterScene("startMenu", StartMenu);
-			Engine.RegisterScene("amazonia", () => Game<AmazoniaGame>(5));
-			Engine.RegisterScene("cats", () => Game<CatsGame>(5));
-			Engine.RegisterScene("neon", () => Game<NeonGame>(5));
-			Engine.RegisterScene("treasure", () => Game<TreasureGame>(5));
-			Engine.RegisterScene("pastryking", () => Game<PastryKingGame>(5));
-			Engine.RegisterScene("coctail", () => Game<CoctailGame>(5));
-			Engine.RegisterScene("garden", () => Game<BloomingGardenGame>(5));
-			Engine.RegisterScene("easter", () => Game<EasterGame>(5));
-			Engine.RegisterScene("dragon", () => Game<DragonGame>(6));
-			Engine.RegisterScene("irish", () => Game<IrishGame>(5));
-			Engine.RegisterScene("hansel", () => Game<HanselGame>(5));
-			Engine.RegisterScene("spa", () => Game<SPAGame>(5));
+			Engine.RegisterScene("amazonia", () => Game<AmazoniaGame>(5, Amazonia));
+			Engine.RegisterScene("cats", () => Game<CatsGame>(5, Cats));
+			Engine.RegisterScene("neon", () => Game<NeonGame>(5, Neon));
+			Engine.RegisterScene("treasure", () => Game<TreasureGame>(5, Treasure));
+			Engine.RegisterScene("pastryking", () => Game<PastryKingGame>(5, PastryKing));
+			Engine.RegisterScene("coctail", () => Game<CoctailGame>(5, Coctail));
+			Engine.RegisterScene("garden", () => Game<BloomingGardenGame>(5, Garden));
+			Engine.RegisterScene("easter", () => Game<EasterGame>(5, Easter));
+			Engine.RegisterScene("dragon", () => Game<DragonGame>(6, Dragon));
+			Engine.RegisterScene("irish", () => Game<IrishGame>(5, Irish));
+			Engine.RegisterScene("hansel", () => Game<HanselGame>(5, Hansel));
+			Engine.RegisterScene("spa", () => Game<SPAGame>(5, Spa));
 			for (int i = 0; i < 4; i++)
 			{
 				int id = i;
@@ -105,7 +105,7 @@ namespace Player
 		}
 
 		// A slot game scene: the game camera, the NGUI root with the objects BottomGui finds, and the DGame subclass with its reels.
-		static void Game<T>(int reelCount) where T : DGame
+		static void Game<T>(int reelCount, Action<T> scene) where T : DGame
 		{
 			GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
 			cam.transform.position = new Vector3(40, 5, -100);
@@ -113,7 +113,7 @@ namespace Player
 			cam.AddComponent<FPSHUD>();
 			GameObject ui = UIRoot();
 			Child(ui, "InGameGui");
-			Child(ui, "PayTableGui");
+			Child(ui, "PayTableGui").AddComponent<UIPanel>();
 			Child(null, "TopLeft", new Vector3(30, 10, -70));
 			Child(null, "BottomRight", new Vector3(50, 0, -70));
 			Root<T>(typeof(T).Name, g =>
@@ -126,6 +126,7 @@ namespace Player
 				g.CanvasBottomRight = GameObject.Find("BottomRight");
 				for (int i = 0; i < reelCount; i++)
 					g.mReels.Add(Child(g.gameObject, "Reel" + i, new Vector3(32 + i * 4, 5, -70)).AddComponent<Reel>());
+				scene(g);
 			});
 		}
 

@@ -1,0 +1,12 @@
+// The "hansel" scene's own objects and inspector data.
+using UnityEngine;
+
+namespace Player
+{
+	public static partial class Scenes
+	{
+		static void Hansel(HanselGame g)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// The "spa" scene's own objects and inspector data.
+using UnityEngine;
+
+namespace Player
+{
+	public static partial class Scenes
+	{
+		static void Spa(SPAGame g)
+		{
+		}
+	}
+}
