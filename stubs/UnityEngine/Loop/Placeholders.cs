@@ -44,6 +44,7 @@ namespace UnityEngine
 
 		internal static Component AddFor(GameObject go, Type t)
 		{
+			if (t == typeof(Renderer)) t = typeof(MeshRenderer); // a model's renderer
 			if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface) return null;
 			return Runtime.AddComponent(go, t);
 		}

@@ -1,5 +1,6 @@
 // Stand-in for the NGUI plug-in: UIAtlas (a texture cut into named sprites) and UISpriteData.
-// The art is not in the repo: the atlas texture is blank and every sprite name answers a blank cell.
+// The art is not in the repo: the atlas texture is blank and every sprite answers a blank cell; an animation's
+// numbered frames ("name_0001") are one blank frame long, so frame numbers above 1 are not in the atlas.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -31,6 +32,9 @@ public class UIAtlas : MonoBehaviour
 	public UISpriteData GetSprite(string name)
 	{
 		if (string.IsNullOrEmpty(name)) return null;
+		int frame;
+		int us = name.LastIndexOf('_');
+		if (us >= 0 && int.TryParse(name.Substring(us + 1), out frame) && frame > 1) return null;
 		UISpriteData sd;
 		if (!mSprites.TryGetValue(name, out sd))
 		{

@@ -42,10 +42,7 @@ public class Reel : MonoBehaviour
 			if (DGame.mGameID == "spa" || DGame.mGameID == "garden")
 			{
 				// 3D tile: only the holder of the symbol model (SymbolHelper3D)
-				tile = new GameObject("Tile" + i);
-				tile.transform.parent = transform;
-				tile.transform.localRotation = Quaternion.identity;
-				tile.transform.localScale = Vector3.one;
+				tile = MyTools.AddChild(gameObject, "Tile" + i);
 				if (DGame.mGameID == "spa")
 					tile.AddComponent<TF_Spa_Tile>();
 				else
@@ -53,10 +50,10 @@ public class Reel : MonoBehaviour
 			}
 			else
 			{
-				// atlas tile: a quad showing the symbol's sprite frames
-				tile = MyTools.AddChildPrefab(gameObject, "Prefabs/Tile");
+				// atlas tile: the Tile prefab, a quad showing the symbol's sprite frames, still until a win
+				tile = MyTools.AddChildPrefab(gameObject, "Prefabs/Tile", -1, true);
 				tile.name = "Tile" + i;
-				tile.GetComponent<Tile>();
+				tile.GetComponent<Tile>().Stop();
 			}
 			mTiles.Add(tile);
 		}

@@ -171,7 +171,7 @@ public class LocalMachine : LocalMachineBase
 
     // Check jackpot in spin: the jackpot symbol on every reel wins the progressive jackpot
     win = CheckSymbols(aMtx, Symbol.SymbolType.JACKPOT, mReelCount);
-    if (win != null && IsOnEveryReel(aMtx, win.mJackpot))
+    if (win != null && IsOnEveryReel(win.mJackpot))
     {
       win.mWin = BottomGui.GetmProgressivJackpotValue();
       wins.Add(win);
@@ -278,15 +278,24 @@ public class LocalMachine : LocalMachineBase
     return symbols;
   }
 
+  bool IsOfType(Symbol aSymbol, Symbol.SymbolType aType)
+  {
+    if (aType == Symbol.SymbolType.SCATTER)
+      return aSymbol.IsScatter();
+    if (aType == Symbol.SymbolType.BONUS)
+      return aSymbol.IsBonus();
+    if (aType == Symbol.SymbolType.JACKPOT)
+      return aSymbol.IsJackpot();
+    return aSymbol.IsMulti();
+  }
+
   // Scatter (free spins, one a symbol), bonus, jackpot and multiplier wins: aMin or more of the type anywhere.
   Wining CheckSymbols(int[] aMtx, Symbol.SymbolType aType, int aMin)
   {
     List<int> positionList = new List<int>();
     for (int i = 0; i < aMtx.Length; i++)
     {
-      Symbol s = LocalServer.mSymbols[aMtx[i]];
-      if ((aType == Symbol.SymbolType.SCATTER && s.IsScatter()) || (aType == Symbol.SymbolType.BONUS && s.IsBonus())
-        || (aType == Symbol.SymbolType.JACKPOT && s.IsJackpot()) || (aType == Symbol.SymbolType.MULTI && s.IsMulti()))
+      if (IsOfType(LocalServer.mSymbols[aMtx[i]], aType))
       {
         positionList.Add(i);
       }
@@ -302,7 +311,7 @@ public class LocalMachine : LocalMachineBase
     return new Wining(3, positionList, 0, 0);
   }
 
-  bool IsOnEveryReel(int[] aMtx, List<int> aPositions)
+  bool IsOnEveryReel(List<int> aPositions)
   {
     for (int reel = 0; reel < mReelCount; reel++)
     {
