@@ -15,6 +15,7 @@ namespace Player
 		{
 			Engine.RegisterScene(First, Boot);
 			Engine.RegisterScene("startMenu", StartMenu);
+			Engine.RegisterScene("casino_wrapper-startup_scene", () => new GameObject("WrapperLobby").AddComponent<WrapperStartup>());
 			Engine.RegisterScene("amazonia", () => Game<AmazoniaGame>(5, Amazonia));
 			Engine.RegisterScene("cats", () => Game<CatsGame>(5, Cats));
 			Engine.RegisterScene("neon", () => Game<NeonGame>(5, Neon));

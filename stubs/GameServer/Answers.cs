@@ -37,6 +37,9 @@ namespace GameServer
 
 		public long Balance = 950000;
 
+		// The server's console: one line per answer that changes something.
+		public Action<string> Log = delegate (string line) { Console.WriteLine("[server] " + line); };
+
 		// The SDK's factory; its spin results encoder stops at the reels (client SDK), so the server's adds them.
 		public static CodecFactory MakeFactory()
 		{
@@ -151,6 +154,7 @@ namespace GameServer
 			}
 			Balance -= stake;
 			mJackpot += stake / 100;
+			Log("spin " + req.Smid + " lines " + req.Lines + " bet " + req.Betper + (free ? " free" : "") + (req.Forced != null ? " forced" : "") + ": balance " + Balance);
 
 			int reels = req.Smid == "dragon" ? 6 : 5;
 			int rows = req.Smid == "dragon" ? 4 : 3;

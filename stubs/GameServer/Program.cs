@@ -15,6 +15,7 @@ using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Melnomex.RTP;
 using Melnomex.Server.API;
@@ -30,9 +31,7 @@ namespace GameServer
 			int port = args.Length > 0 ? int.Parse(args[0]) : 5000;
 			using (Host host = Host.Start(port)) {
 				Console.WriteLine("Game server stand-in on " + host.WebsocketUrl + " and " + host.HttpUrl + " (Ctrl+C to stop)");
-				ManualResetEventSlim stop = new ManualResetEventSlim();
-				Console.CancelKeyPress += (s, e) => { e.Cancel = true; stop.Set(); };
-				stop.Wait();
+				host.WaitForShutdown();
 			}
 		}
 	}
@@ -68,6 +67,12 @@ namespace GameServer
 			mApp.StartAsync().GetAwaiter().GetResult();
 			string address = mApp.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First();
 			Port = new Uri(address).Port;
+		}
+
+		// Until Ctrl+C or SIGTERM.
+		public void WaitForShutdown()
+		{
+			mApp.WaitForShutdown();
 		}
 
 		// Drops every open connection and stops.

@@ -4,6 +4,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
 using Melnomex.RTP;
 using Melnomex.Server.API;
 using Melnomex.Server.Util;
@@ -53,12 +55,14 @@ namespace Melnomex.Client.Core.RTP.Base
 	{
 		public const string REQUEST_ID = "rid";
 		public const string SERVICE_ID = "svc";
+		public static readonly TimeSpan REPLY_TIMEOUT = TimeSpan.FromSeconds(10);
 
 		private readonly CodecFactory mFactory = new CodecFactory();
 		private readonly Dictionary<Type, BaseServiceHandler> mHandlers = new Dictionary<Type, BaseServiceHandler>();
 		private readonly Dictionary<string, MessageHandler> mWaiting = new Dictionary<string, MessageHandler>();
 		private readonly List<string> mOutbox = new List<string>();
 		private readonly ConcurrentQueue<Action> mInbox = new ConcurrentQueue<Action>();
+		private readonly AutoResetEvent mArrived = new AutoResetEvent(false);
 		private Websocket mSocket;
 		private volatile bool mOpen;
 		private int mNextId;
@@ -83,7 +87,13 @@ namespace Melnomex.Client.Core.RTP.Base
 		// Runs the callback on the engine's frame.
 		public void QueueEventCallback<T>(Action<T> callback, T arg)
 		{
-			mInbox.Enqueue(() => callback(arg));
+			Post(() => callback(arg));
+		}
+
+		private void Post(Action a)
+		{
+			mInbox.Enqueue(a);
+			mArrived.Set();
 		}
 
 		public void Connect(string url)
@@ -98,6 +108,7 @@ namespace Melnomex.Client.Core.RTP.Base
 			Websocket s = mSocket;
 			mSocket = null;
 			mOpen = false;
+			Forget();
 			if (s != null) {
 				try { s.Close(); } catch (Exception) { }
 			}
@@ -132,14 +143,30 @@ namespace Melnomex.Client.Core.RTP.Base
 		}
 
 		// Called on the engine's frame: sends what waited for the connection, then hands on what arrived.
+		// Simulated time does not wait for the network, so a frame that expects an answer (the connection
+		// opening, a reply) waits for the next message, as the engine's WWW waits for its reply.
 		public void Pump()
 		{
+			Flush();
+			Stopwatch waited = Stopwatch.StartNew();
+			while (mSocket != null && (!mOpen || mWaiting.Count > 0) && mInbox.IsEmpty && waited.Elapsed < REPLY_TIMEOUT) {
+				mArrived.WaitOne(REPLY_TIMEOUT - waited.Elapsed);
+			}
+			if (mSocket != null && mInbox.IsEmpty && waited.Elapsed >= REPLY_TIMEOUT) {
+				UnityEngine.Debug.LogError("Wrapper: no answer from the server in " + REPLY_TIMEOUT.TotalSeconds + " s");
+				Websocket s = mSocket;
+				mOpen = false;
+				try {
+					s.Close(); // the socket thread then reports OnClose
+				} catch (Exception) {
+					Lost(s, "no answer");
+				}
+			}
 			if (mOpen && mSocket != null && !mSocket.IsConnectedAsynch()) {
 				// The peer went away: closing ends the socket thread, which reports OnClose.
 				mOpen = false;
 				mSocket.Close();
 			}
-			Flush();
 			Action a;
 			while (mInbox.TryDequeue(out a)) {
 				try {
@@ -148,6 +175,7 @@ namespace Melnomex.Client.Core.RTP.Base
 					UnityEngine.Debug.LogError("Wrapper: " + e);
 				}
 			}
+			Flush();
 		}
 
 		private void Dispatch(string text)
@@ -175,23 +203,32 @@ namespace Melnomex.Client.Core.RTP.Base
 		// WebsocketListener: called on the socket thread, so everything goes through the inbox.
 		public void OnOpen(Websocket ws)
 		{
-			mInbox.Enqueue(() => { if (ws == mSocket) { mOpen = true; } });
+			// This runs on the SDK's socket thread: as in a Unity app, it must not keep the program alive on quit.
+			Thread.CurrentThread.IsBackground = true;
+			Post(() => { if (ws == mSocket) { mOpen = true; } });
 		}
 
 		public void OnClose(Websocket ws)
 		{
-			mInbox.Enqueue(() => Lost(ws, "closed"));
+			Post(() => Lost(ws, "closed"));
 		}
 
 		public void OnError(Websocket ws, Exception e)
 		{
-			mInbox.Enqueue(() => Lost(ws, e.Message));
+			Post(() => Lost(ws, e.Message));
 		}
 
 		public void OnMessage(Websocket ws, Message message)
 		{
 			string text = message.GetData();
-			mInbox.Enqueue(() => Dispatch(text));
+			Post(() => Dispatch(text));
+		}
+
+		// Requests of a connection that is gone get no answer.
+		private void Forget()
+		{
+			mWaiting.Clear();
+			mOutbox.Clear();
 		}
 
 		private void Lost(Websocket ws, string why)
@@ -202,6 +239,7 @@ namespace Melnomex.Client.Core.RTP.Base
 			UnityEngine.Debug.Log("Wrapper connection lost: " + why);
 			mSocket = null;
 			mOpen = false;
+			Forget();
 			if (OnDisconnected != null) {
 				OnDisconnected(why);
 			}

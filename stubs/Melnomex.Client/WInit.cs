@@ -25,12 +25,3 @@ public static class DoWInit
 	public static List<SKY_MaxBet> mMaxBets = new List<SKY_MaxBet>();
 	public static List<SKY_MaxLine> mMaxLines = new List<SKY_MaxLine>();
 }
-
-// Called by the game when it starts inside the wrapper; what the maker's wrapper fixed there is not visible,
-// and the stand-in needs no fixing.
-public static class WrapperFix
-{
-	public static void Fix()
-	{
-	}
-}
