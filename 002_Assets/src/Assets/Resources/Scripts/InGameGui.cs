@@ -102,7 +102,7 @@ public class InGameGui : MonoBehaviour
 		{
 			mMyActualState = MyActualState.FreeSpinEnd;
 		}
-		else if (p.mTitle.EndsWith("MiniGameEnd"))
+		else if (p.mTitle.Contains("Mini") && p.mTitle.Contains("End"))
 		{
 			mMyActualState = MyActualState.MiniGameEnd;
 		}
@@ -129,6 +129,15 @@ public class InGameGui : MonoBehaviour
 		Destroy(mPanel);
 		mPanel = null;
 		mIsPopUpShow = false;
+
+		// offline the award an end popup shows is banked when it closes (the multiplier pays itself: AmazoniaGame)
+		int award;
+		if (mMyActualState != MyActualState.Normal && !p.mTitle.Contains("Multi") && DGame.IsLocalServer()
+			&& int.TryParse(p.mText.Replace(",", ""), out award) && award > 0)
+		{
+			BottomGui.mInstance.AddCreditsValue(award);
+			DGame.mInstance.TriggerAddCoinAnimation();
+		}
 
 		if (p.mReceiver != null)
 		{
