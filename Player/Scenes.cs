@@ -130,17 +130,5 @@ namespace Player
 				scene(g);
 			});
 		}
-
-		// A lobby quest map scene: LobbyMapQuest with its touch helper, and the map GUI.
-		static void Map(int id)
-		{
-			GameObject ui = UIRoot();
-			Root<LobbyMapQuest>("LobbyMapQuest", q =>
-			{
-				q.myId = id;
-				q.gameObject.AddComponent<LobbyMapGuiTouch>();
-				q.goGuiRoot = Child(ui, "GuiRoot");
-			});
-		}
 	}
 }

@@ -178,27 +178,28 @@ namespace Tests
 			Assert.True(done(), "timed out");
 		}
 
+		// DebugStarter -> Online -> a game picked in the wrapper's lobby -> two spins -> back to the lobby.
 		[Fact]
-		public void WrapperConnectsFillsTheInitAndOpensAGame()
+		public void OnlineGameSpinsAgainstTheServerAndReturnsToTheLobby()
 		{
 			using (GameServer.Host host = GameServer.Host.Start(0)) {
 				try {
-					Engine.RegisterScene(TransitionManager.WRAPPER_SCENE, () => new GameObject("WrapperLobby").AddComponent<WrapperStartup>());
-					Engine.RegisterScene("online-test-game", () => new GameObject("TestGame"));
 					WInit.SetServer("127.0.0.1:" + host.Port + "/rtp");
-					Engine.LoadFirst(TransitionManager.WRAPPER_SCENE);
+					Play p = new Play().Do("press Online DebugStarter.OnOnlinePressed");
 					FramesUntil(() => WrapperStartup.mReady);
 					Assert.NotNull(NetworkObserver.Instance);
 					Assert.Equal(950000, DoWInit.mCoins);
-					Assert.Equal(6, DoWInit.mMaxBets.Count);
-					Assert.Contains(100, ((SkyAppManager)ContextResolver.Resolve<AppManager>()).ValidBets);
 
-					GameObject.Find("WrapperLobby").SendMessage("OpenGame", "online-test-game");
-					FramesUntil(() => Application.loadedLevelName == "online-test-game");
-					ContextResolver.Resolve<TransitionManager>().ExitGame();
-					FramesUntil(() => Application.loadedLevelName == TransitionManager.WRAPPER_SCENE);
-					Engine.Frame();
-					Assert.StartsWith("Lobby: coins 950000", GameObject.Find("WrapperLobby").GetComponent<UILabel>().text);
+					p.Do("send WrapperLobby OpenGame amazonia", "wait 4");
+					Assert.IsType<TFOServer>(DGame.mInstance.mServer);
+					long coins = DoWInit.mCoins;
+					for (int spin = 1; spin <= 2; spin++) {
+						p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 10");
+						Assert.Equal(coins - spin * BottomGui.mInstance.GetStakeValue(), host.Answers.Balance);
+						Assert.Equal(host.Answers.Balance.ToString("#,#"), Play.Label("labCredits"));
+					}
+					p.Do("press Back BottomGui.OnClickBack", "wait 2");
+					Assert.Equal(TransitionManager.WRAPPER_SCENE, Application.loadedLevelName);
 				} finally {
 					WrapperStartup.Disconnect();
 					Engine.Reset();

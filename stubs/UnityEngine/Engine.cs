@@ -13,6 +13,12 @@ namespace UnityEngine
 			Runtime.sScenes[name] = build;
 		}
 
+		// a prefab's scripts and objects that its file would hold: added to the placeholder that Resources.Load gives for that path
+		public static void RegisterPrefab(string path, Action<GameObject> build)
+		{
+			Placeholders.sPrefabs[path] = build;
+		}
+
 		public static void Reset() { Runtime.Reset(); }
 
 		public static void LoadFirst(string scene)

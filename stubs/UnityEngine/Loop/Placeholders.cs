@@ -1,6 +1,7 @@
 // Stand-in for the art and prefabs that are not in the repo: blank assets for Resources.Load, placeholder GameObjects that grow the components and children asked of them, blank children for unset inspector fields.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -8,6 +9,8 @@ namespace UnityEngine
 	internal static class Placeholders
 	{
 		static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();
+		// what the host says a prefab holds besides blank art (Engine.RegisterPrefab), by Resources path
+		internal static readonly Dictionary<string, Action<GameObject>> sPrefabs = new Dictionary<string, Action<GameObject>>();
 
 		internal static void Clear() { sAssets.Clear(); }
 
@@ -24,6 +27,8 @@ namespace UnityEngine
 			{
 				GameObject go = new GameObject(name, true);
 				go.mPlaceholder = true;
+				Action<GameObject> build;
+				if (sPrefabs.TryGetValue(path, out build)) build(go);
 				o = t == typeof(Object) || t == typeof(GameObject) ? (Object)go : go.GetComponent(t);
 			}
 			else o = Blank(t, name);
@@ -46,7 +51,42 @@ namespace UnityEngine
 		{
 			if (t == typeof(Renderer)) t = typeof(MeshRenderer); // a model's renderer
 			if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface) return null;
+			if (t.Assembly != Runtime.sEngineAssembly && AddedByCode(t)) return null; // the project adds it itself: not prefab data
 			return Runtime.AddComponent(go, t);
+		}
+
+		// Project component types that the project's code adds with AddComponent<T>() (call/callvirt of that method spec).
+		static HashSet<Type> sAddedByCode;
+		static bool AddedByCode(Type t)
+		{
+			if (sAddedByCode == null)
+			{
+				sAddedByCode = new HashSet<Type>();
+				MethodInfo add = typeof(GameObject).GetMethod("AddComponent", Type.EmptyTypes);
+				const BindingFlags all = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+				foreach (Type k in SafeTypes(t.Assembly))
+					foreach (MethodBase m in k.GetMethods(all).Cast<MethodBase>().Concat(k.GetConstructors(all)))
+					{
+						byte[] il = m.GetMethodBody()?.GetILAsByteArray();
+						if (il == null) continue;
+						for (int i = 0; i + 4 < il.Length; i++)
+						{
+							if ((il[i] != 0x28 && il[i] != 0x6F) || il[i + 4] != 0x2B) continue;
+							try
+							{
+								MethodInfo r = m.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1), k.IsGenericType ? k.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null) as MethodInfo;
+								if (r != null && r.IsGenericMethod && r.GetGenericMethodDefinition() == add) sAddedByCode.Add(r.GetGenericArguments()[0]);
+							}
+							catch (Exception) { }
+						}
+					}
+			}
+			return sAddedByCode.Contains(t);
+		}
+
+		static Type[] SafeTypes(Assembly a)
+		{
+			try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null).ToArray(); }
 		}
 
 		internal static GameObject Child(GameObject parent, string name)

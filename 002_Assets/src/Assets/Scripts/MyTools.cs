@@ -3,13 +3,16 @@ using UnityEngine;
 
 public static class MyTools
 {
-	// finds a child (at any depth) by name
+	// finds a child (at any depth) by name; else asks the tree's objects in turn (missing prefab art grows it where it was)
 	public static GameObject FindObjectReq(GameObject aRoot, string aName)
 	{
 		GameObject rv = FindChildReq(aRoot.transform, aName);
 		if (rv == null)
 		{
-			Transform t = aRoot.transform.Find(aName);
+			Transform t = null;
+			foreach (Transform c in aRoot.GetComponentsInChildren<Transform>(true))
+				if ((t = c.Find(aName)) != null)
+					break;
 			if (t != null)
 			{
 				rv = t.gameObject;

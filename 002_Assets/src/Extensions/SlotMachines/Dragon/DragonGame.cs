@@ -798,6 +798,7 @@ public class DragonGame : DGame {
                         else
                         {
                             mEndFreeSpinPhase = 0;
+                            StartDelayedBonusGame();
                         }
                     }
 

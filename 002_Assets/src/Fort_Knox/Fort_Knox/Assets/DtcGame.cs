@@ -393,7 +393,7 @@ public class DGame : MonoBehaviour
 
 		mPayLineMan.Hide();
 		mPayLineMan.ShowActives (LocalServer.GetPayLines().Length, 1f);
-		mServer.SetPayLineCount(LocalServer.GetPayLines().Length);
+		mServer.SetPayLineCount(mBottomGUI.GetLinesValue());
 
 		//Init free spin
 		mFreeSpinCount = -1;

@@ -1,0 +1,201 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using Player;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+	// Group C games (dragon, irish, hansel, spa) played from the main menu through the Player's scenes.
+	public class GamesCTests
+	{
+		static Play Start(int game)
+		{
+			Random.InitState(game);
+			Play p = new Play();
+			p.Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press " + game + " MainMenuGui.OnClickGamesStart", "wait 3");
+			Assert.Equal(Scenes.Games[game - 1], Application.loadedLevelName);
+			return p;
+		}
+
+		static long Credits()
+		{
+			return long.Parse(Play.Label("labCredits").Replace(",", ""));
+		}
+
+		// The offline cheat: a pay-table cell forces the next spin (PayTableNew.AfterBackButtonDebugStuff).
+		static void Force(Play p, string cell, bool page1 = false)
+		{
+			p.Do("press Info BottomGui.OnClickMenu");
+			if (page1)
+				p.Do("send pt_buttonRight OnClick");
+			p.Do("send " + cell + " OnClick", "send pt_buttonBack OnClick");
+		}
+
+		// The symbols the reels show, row by row.
+		static int[] Shown()
+		{
+			List<Reel> reels = DGame.mInstance.mReels;
+			int rows = reels.Count == 6 ? 4 : 3;
+			int[] mtx = new int[rows * reels.Count];
+			for (int r = 0; r < reels.Count; r++)
+				for (int row = 0; row < rows; row++)
+					mtx[row * reels.Count + r] = reels[r].mTiles[row + 1].GetComponent<TileBase>().mSymbolIndex;
+			return mtx;
+		}
+
+		// What LocalServer pays for a matrix on the bet and lines played.
+		static float Pays(int[] mtx)
+		{
+			BottomGui gui = BottomGui.mInstance;
+			return LocalServer.mServer.GetWiningValueIfNotLocalServer(mtx, gui.GetBetValue(), gui.GetLinesValue()).Sum(w => w.mWin);
+		}
+
+		// What a bonus game's own code computed (its private state).
+		static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		static string Errors(Play p)
+		{
+			return string.Join("\n", p.Log.ToString().Split('\n').Where(l => l.Contains("Exception")));
+		}
+
+		// Two spins forced to a line win: the stake goes, the shown reels' pay comes (spa: the pay of every cascade
+		// step, the reels showing the last).
+		[Theory]
+		[InlineData(9)]
+		[InlineData(10)]
+		[InlineData(11)]
+		[InlineData(12)]
+		public void ASpinTakesTheStakeAndPaysWhatLocalServerEvaluatesOnTheShownReels(int game)
+		{
+			Play p = Start(game);
+			foreach (string cell in new[] { "31", "36" })
+			{
+				long before = Credits();
+				Force(p, cell);
+				p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 10");
+				float paid;
+				if (game == 12)
+				{
+					List<CollapseInfo> steps = DGame.mInstance.mCollapseInfo;
+					Assert.Equal(steps[steps.Count - 1].mMtx, Shown());
+					paid = steps.Sum(s => Pays(s.mMtx));
+				}
+				else
+					paid = Pays(Shown());
+				Assert.True(paid > 0);
+				Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)paid, Credits());
+			}
+			Assert.Equal("", Errors(p));
+		}
+	
+		// The bonus cell forces three bonus symbols; the bonus game then runs on the player's picks.
+		static Play Bonus(int game, float start, out long before)
+		{
+			Play p = Start(game);
+			Force(p, "-4", true);
+			p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait " + start);
+			before = Credits();
+			return p;
+		}
+
+		static void Ended(Play p)
+		{
+			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
+			Assert.Equal("", Errors(p));
+		}
+
+		[Fact]
+		public void IrishChestsPayTheirCoinsUpToTheEmptyOne()
+		{
+			long before;
+			Play p = Bonus(10, 12, out before);
+			for (int i = 0; i < 9; i++)
+				p.Do("send IrishBonusGameMan ColliderClicked " + i, "wait 1");
+			p.Do("wait 10");
+			int award = (int)Field(IrishBonusGameMan.mInstance, "mActAwardValue");
+			Assert.True(award > 0);
+			Assert.Equal(before + award, Credits());
+			Ended(p);
+		}
+
+		[Fact]
+		public void HanselHiddenObjectsPayEachOneFound()
+		{
+			long before;
+			Play p = Bonus(11, 15, out before);
+			for (int i = 0; i < 6; i++)
+				p.Do("send GenHiddenGameMan ColliderClicked " + i);
+			p.Do("wait 12");
+			int award = GenHiddenGameMan.mInstance.mTotalWinPrize;
+			Assert.True(award > 0);
+			Assert.Equal(before + award, Credits());
+			Ended(p);
+		}
+
+		[Fact]
+		public void SpaSteamWipedOffTheObjectsPaysTheirPrizes()
+		{
+			long before;
+			Play p = Bonus(12, 15, out before);
+			Camera cam = DGame.GetMyMainCamera();
+			foreach (TF_Spa_BonusObject o in TF_Spa_BonusGame.mInstance.GetComponentsInChildren<TF_Spa_BonusObject>())
+			{
+				Vector3 at = cam.WorldToScreenPoint(o.transform.position);
+				p.Do("tap " + at.x + " " + at.y, "wait 0.2");
+			}
+			p.Do("wait 10");
+			// SPAGame's end popup: the prizes up to the first that is not one
+			int award = TF_Spa_BonusGame.mAward.TakeWhile(a => a > 0).Sum();
+			Assert.True(award > 0);
+			Assert.Equal(before + award, Credits());
+			Ended(p);
+		}
+
+		[Fact]
+		public void DragonEggsPayTheirPrizesUpToTheEmptyOne()
+		{
+			Play p = Start(9);
+			long before = Credits();
+			// on dragon the bonus cell starts the egg game at once
+			Force(p, "-4", true);
+			p.Do("wait 5");
+			for (int i = 0; i < 12; i++)
+				p.Do("send DragonBonusGameEggsMan MeshPressed " + i, "wait 0.5");
+			p.Do("wait 10");
+			int award = (int)Field(DragonBonusGameEggs.mInstance, "mActAwardValue");
+			Assert.True(award > 0);
+			Assert.Equal(before + award, Credits());
+			Ended(p);
+		}
+
+		// Free spins (the free cell: two scatters) end with the chest game; the player opens a chest and takes the
+		// doubled treasure.
+		[Fact]
+		public void DragonChestsAfterTheFreeSpinsPayTheTreasureTaken()
+		{
+			Play p = Start(9);
+			Force(p, "-2", true);
+			p.Do("press SpinButton BottomGui.OnClickSpinButtom");
+			DGame g = DGame.mInstance;
+			for (int i = 0; i < 60 && Field(DragonBonusGame.mInstance, "mState").ToString() != "Play"; i++)
+			{
+				p.Do("wait 1");
+				if (Field(DragonBonusGameEggs.mInstance, "mState").ToString() == "PlayBonus")
+					p.Do("send DragonBonusGameEggsMan MeshPressed " + i % 12);
+				else if (g.mFreeSpinCount > 0 && !g.mIgnoreSpinButton && g.mGameState == DGame.GameState.WaitForSpinPress)
+					p.Do("press SpinButton BottomGui.OnClickSpinButtom");
+			}
+			long before = Credits();
+			p.Do("send DragonBonusGameMan ColliderClicked 0", "wait 3", "press Cancel BottomMiniGameGui.OnClickCancel", "wait 10");
+			int award = (int)Field(DragonBonusGame.mInstance, "mBaseValue");
+			Assert.True(award > 0);
+			Assert.Equal(before + award, Credits());
+			Ended(p);
+		}
+	}
+}
