@@ -78,7 +78,13 @@ namespace Player
 			bool temp = btn == null;
 			if (temp)
 				btn = new GameObject(button);
-			UIButton b = btn.GetComponent<UIButton>();
+			UIButton b = btn.GetComponents<UIButton>().FirstOrDefault();
+			Collider col = btn.GetComponents<Collider>().FirstOrDefault();
+			if ((b != null && !b.enabled) || (col != null && !col.enabled))
+			{
+				o.WriteLine("button " + button + " is disabled");
+				return;
+			}
 			UIButton.current = b != null ? b : btn.AddComponent<UIButton>();
 			try
 			{

@@ -13,6 +13,7 @@ namespace Player
 
 		public static void RegisterAll()
 		{
+			Sets.BonusBars();
 			Engine.RegisterScene(First, Boot);
 			Engine.RegisterScene("startMenu", StartMenu);
 			Engine.RegisterScene("casino_wrapper-startup_scene", () => new GameObject("WrapperLobby").AddComponent<WrapperStartup>());

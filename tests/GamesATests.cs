@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Player;
@@ -9,10 +10,14 @@ namespace Tests
 	// Group A games (amazonia, cats, neon, treasure) played from the main menu through the Player's scenes.
 	public class GamesATests
 	{
+		const string Spin = "press SpinButton BottomGui.OnClickSpinButtom";
+
 		static Play Start(int game)
 		{
+			UnityEngine.Random.InitState(game + int.Parse(Environment.GetEnvironmentVariable("SEEDOFF") ?? "0"));
 			Play p = new Play();
 			p.Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press " + game + " MainMenuGui.OnClickGamesStart", "wait 3");
+			Assert.Equal(Scenes.Games[game - 1], Application.loadedLevelName);
 			return p;
 		}
 
@@ -41,9 +46,83 @@ namespace Tests
 			return mtx;
 		}
 
+		static bool Shows(Play p, string popup, int from = 0)
+		{
+			return p.Log.ToString().Substring(from).Contains("PopUp: " + popup);
+		}
+
+		// Runs the steps over and over until the popup shows; returns the number it shows (the game's award).
+		static int Until(Play p, string popup, Func<string[]> steps)
+		{
+			int from = p.Log.ToString().Length;
+			for (int i = 0; i < 200 && !Shows(p, popup, from); i++)
+				p.Do(steps());
+			string line = p.Log.ToString().Substring(from).Split('\n').First(l => l.StartsWith("PopUp: " + popup));
+			return int.Parse(line.Substring(("PopUp: " + popup).Length).Trim());
+		}
+
 		static string Errors(Play p)
 		{
 			return string.Join("\n", p.Log.ToString().Split('\n').Where(l => l.Contains("Exception")));
+		}
+
+		// Forces bonus spins until the game starts the bonus of the type asked for (LocalMachine draws the type),
+		// playing any other one to its end; returns the credits before that spin.
+		static long ForceBonus(Play p, int type, Func<Play, int> other)
+		{
+			for (int i = 0; i < 12; i++)
+			{
+				long before = Credits();
+				Force(p, "-4", true);
+				p.Do(Spin, "wait 10");
+				DGame g = DGame.mInstance;
+				Assert.True(g.mBonusNdx >= 0);
+				if (g.mWinnings[g.mBonusNdx].mBonusType == type)
+					return before;
+				other(p);
+				p.Do("wait 8");
+			}
+			throw new Exception("no bonus of type " + type);
+		}
+
+		// The bonus is over and the game takes spins again.
+		static void BackToSpins(Play p)
+		{
+			p.Do("wait 8");
+			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
+			Assert.True(DGame.mInstance.CanSpin());
+			Assert.Equal("", Errors(p));
+		}
+
+		static int PlayNuts(Play p)
+		{
+			return Until(p, "AmazonMiniGameEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send NutCrackerGame MeshPressed " + i, "wait 0.5" }).ToArray());
+		}
+
+		static int pick;
+		static int PlayBananas(Play p)
+		{
+			pick = 0;
+			return Until(p, "AmazonMiniBananaEnd", () =>
+			{
+				if (BananaBonusGameMan.mInstance.mState != BananaBonusGameMan.BonusGameState.PlayBonus)
+				{
+					pick = 0;
+					return new[] { "wait 0.5" };
+				}
+				return new[] { "send BananaBonusGame ColliderClicked " + pick++, "wait 0.2" };
+			});
+		}
+
+		static int PlayLustre(Play p)
+		{
+			return Until(p, "CatMiniGameLustreEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send Luster MeshPressed " + i, "wait 0.3" }).ToArray());
+		}
+
+		// the boxes take a tap (Fire1 up over a box's collider) once the cat has mixed them: the middle one
+		static int PlayBoxes(Play p)
+		{
+			return Until(p, "CatMiniGameBoxesEnd", () => new[] { "tap 512 384", "wait 3" });
 		}
 
 		[Theory]
@@ -54,20 +133,164 @@ namespace Tests
 		public void ASpinTakesTheStakeAndPaysWhatLocalServerEvaluatesOnTheShownReels(int game)
 		{
 			Play p = Start(game);
-			Assert.Equal(Scenes.Games[game - 1], Application.loadedLevelName);
 			foreach (string cell in new[] { "41", "42" })
 			{
 				long before = Credits();
 				Force(p, cell);
-				p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 8");
+				p.Do(Spin, "wait 8");
 				BottomGui gui = BottomGui.mInstance;
-				List<Wining> eval = LocalServer.mServer.GetWiningValueIfNotLocalServer(Shown(), gui.GetBetValue(), gui.GetLinesValue());
-				float paid = eval.Sum(w => w.mWin);
+				float paid = LocalServer.mServer.GetWiningValueIfNotLocalServer(Shown(), gui.GetBetValue(), gui.GetLinesValue()).Sum(w => w.mWin);
 				Assert.True(paid > 0);
 				Assert.Equal(paid, DGame.mInstance.mAllWin);
 				Assert.Equal(before - gui.GetStakeValue() + (long)paid, Credits());
 			}
 			Assert.Equal("", Errors(p));
+		}
+
+		[Fact]
+		public void CatsFreeSpinsCountDownAndPayWhatTheyWonAtTheEnd()
+		{
+			Play p = Start(2);
+			long before = Credits();
+			Force(p, "-2", true);
+			p.Do(Spin);
+			Until(p, "CatFreeSpinStart", () => new[] { "wait 0.5" });
+			p.Do("wait 3");
+			DGame g = DGame.mInstance;
+			int count = g.mFreeSpinCount;
+			Assert.Equal("" + count, Play.Label("labFreeSpinCount"));
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue(), Credits());
+
+			p.Do(Spin);
+			List<int> seen = new List<int>();
+			while (g.mFreeSpinCount >= 0 && seen.Count < 400)
+			{
+				p.Do("wait 0.5");
+				if (seen.Count == 0 || seen.Last() != g.mFreeSpinCount)
+					seen.Add(g.mFreeSpinCount);
+			}
+			Assert.Equal(Enumerable.Range(1, count).Reverse().Append(-1), seen);
+			int won = int.Parse(p.Log.ToString().Split('\n').Last(l => l.StartsWith("PopUp: CatFreeSpinEnd")).Substring(22).Trim());
+			Assert.Equal(g.mFreeSpinWon, won);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + won, Credits());
+		}
+
+		[Fact]
+		public void TreasureBigWinShowRunsToItsEndAndBanksTheWin()
+		{
+			Play p = Start(4);
+			long before = Credits();
+			Force(p, "-3", true);
+			p.Do(Spin);
+			int shown = Until(p, "TreasureBigWin", () => new[] { "wait 0.5" });
+			DGame g = DGame.mInstance;
+			Assert.True(g.IsBigWin());
+			Assert.Equal((int)g.mAllWin, shown);
+			p.Do("wait 10");
+			Assert.False(g.mIgnoreSpinButton);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)g.mAllWin, Credits());
+		}
+
+		[Fact]
+		public void AmazoniaNutCrackerPaysTheValueCrackedThreeTimes()
+		{
+			Play p = Start(1);
+			long before = ForceBonus(p, 1, PlayBananas);
+			float lines = DGame.mInstance.mAllWin;
+			NutCracker n = Play.Find<NutCracker>();
+			int award = PlayNuts(p);
+			// the picks crack the awards in order; the first one cracked three times wins
+			int third = Enumerable.Range(1, n.mAward.Length).First(k => n.mAward.Take(k).GroupBy(v => v).Any(v => v.Count() == 3));
+			Assert.Equal(n.mAward[third - 1], award);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
+		[Fact]
+		public void AmazoniaBananaBonusPaysThePicksUpTheTree()
+		{
+			Play p = Start(1);
+			long before = ForceBonus(p, 2, PlayNuts);
+			float lines = DGame.mInstance.mAllWin;
+			int award = PlayBananas(p);
+			Assert.True(award > 0);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
+		[Fact]
+		public void AmazoniaMultiplierPaysTheStakeTimesThePickedMultiplier()
+		{
+			Play p = Start(1);
+			long before = Credits();
+			Force(p, "-6", true);
+			p.Do(Spin, "wait 10");
+			DGame g = DGame.mInstance;
+			float lines = g.mAllWin;
+			// the tap lands on the first reel's middle tile, a multiplier the cheat put there
+			Vector3 at = Camera.main.WorldToScreenPoint(g.GetTileCenter(g.mReels[0], 1));
+			p.Do("tap " + (int)at.x + " " + (int)at.y, "press SpinCanvas BottomGui.OnClickSpinCanvas");
+			int award = Until(p, "AmazonMiniMultiEnd", () => new[] { "wait 0.5" });
+			Assert.Equal(BottomGui.mInstance.GetStakeValue() * LocalMachine.mMultipliers[0], award);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
+		[Fact]
+		public void CatsLustreBonusPaysThePrizeSeenThreeTimes()
+		{
+			Play p = Start(2);
+			long before = ForceBonus(p, 1, PlayBoxes);
+			float lines = DGame.mInstance.mAllWin;
+			int award = PlayLustre(p);
+			Assert.True(award > 0);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
+		[Fact]
+		public void CatsBoxesBonusPaysWhatIsUnderTheTappedBox()
+		{
+			Play p = Start(2);
+			long before = ForceBonus(p, 2, PlayLustre);
+			float lines = DGame.mInstance.mAllWin;
+			int award = PlayBoxes(p);
+			Assert.True(award > 0);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
+		[Fact]
+		public void NeonShootingGalleryPaysTheValueShotThreeTimes()
+		{
+			Play p = Start(3);
+			long before = Credits();
+			Force(p, "-4", true);
+			p.Do(Spin, "wait 12");
+			float lines = DGame.mInstance.mAllWin;
+			int award = Until(p, "NeonMiniGameEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send SGMan SGTargetPressed " + i, "wait 0.3" }).ToArray());
+			Assert.True(award > 0);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
+		[Fact]
+		public void TreasureHiddenObjectsPayEveryObjectFound()
+		{
+			Play p = Start(4);
+			long before = Credits();
+			Force(p, "-4", true);
+			p.Do(Spin, "wait 12");
+			float lines = DGame.mInstance.mAllWin;
+			string room = "HiddenObjects" + TreasureGame.mActiveRoomId;
+			GenHiddenGameMan h = GameObject.Find(room).GetComponent<GenHiddenGameMan>();
+			int award = Until(p, "TreasureMiniGameEnd", () => Enumerable.Range(0, 6).SelectMany(i => new[] { "send " + room + " ColliderClicked " + i, "wait 0.5" }).ToArray());
+			Assert.Equal(6, h.mAwardNdx);
+			Assert.Equal(h.mTotalWinPrize, award);
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
 	}
 }
