@@ -4,56 +4,13 @@ using System.Reflection;
 using Player;
 using UnityEngine;
 using Xunit;
+using static Tests.Games;
 
 namespace Tests
 {
 	// Group B games (pastryking, coctail, garden, easter) played from the main menu through the Player's scenes.
 	public class GamesBTests
 	{
-		static Play Start(int game)
-		{
-			Play p = new Play();
-			p.Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press " + game + " MainMenuGui.OnClickGamesStart", "wait 3");
-			Assert.Equal(Scenes.Games[game - 1], Application.loadedLevelName);
-			return p;
-		}
-
-		static long Credits()
-		{
-			return long.Parse(Play.Label("labCredits").Replace(",", ""));
-		}
-
-		// The offline cheat: a pay-table cell forces the next spin (PayTableNew.AfterBackButtonDebugStuff).
-		static void Force(Play p, string cell, bool page1 = false)
-		{
-			p.Do("press Menu BottomGui.OnClickMenu");
-			if (page1)
-				p.Do("send pt_buttonRight OnClick");
-			p.Do("send " + cell + " OnClick", "send pt_buttonBack OnClick");
-		}
-
-		// The symbols the reels show, row by row.
-		static int[] Shown()
-		{
-			List<Reel> reels = DGame.mInstance.mReels;
-			int[] mtx = new int[3 * reels.Count];
-			for (int r = 0; r < reels.Count; r++)
-				for (int row = 0; row < 3; row++)
-					mtx[row * reels.Count + r] = reels[r].mTiles[row + 1].GetComponent<TileBase>().mSymbolIndex;
-			return mtx;
-		}
-
-		// What a bonus game's own code computed (its private state).
-		static object Field(object o, string name)
-		{
-			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
-		}
-
-		static string Errors(Play p)
-		{
-			return string.Join("\n", p.Log.ToString().Split('\n').Where(l => l.Contains("Exception") || l.Contains("no receiver")));
-		}
-
 		[Theory]
 		[InlineData(5)]
 		[InlineData(6)]

@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Player;
 using UnityEngine;
 using Xunit;
@@ -38,6 +40,56 @@ namespace Tests
 		{
 			UILabel l = Engine.AllObjects().Where(g => g.activeInHierarchy && g.name == name).SelectMany(g => g.GetComponents<UILabel>()).FirstOrDefault();
 			return l == null ? null : l.text;
+		}
+	}
+
+	// What the game tests share: a game started from the main menu, the credits, the pay-table cheat, the reels shown.
+	public static class Games
+	{
+		public static Play Start(int game)
+		{
+			Random.InitState(game);
+			Play p = new Play();
+			p.Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press " + game + " MainMenuGui.OnClickGamesStart", "wait 3");
+			Assert.Equal(Scenes.Games[game - 1], Application.loadedLevelName);
+			return p;
+		}
+
+		public static long Credits()
+		{
+			return long.Parse(Play.Label("labCredits").Replace(",", ""));
+		}
+
+		// The offline cheat: a pay-table cell forces the next spin (PayTableNew.AfterBackButtonDebugStuff).
+		public static void Force(Play p, string cell, bool page1 = false)
+		{
+			p.Do("press Info BottomGui.OnClickMenu");
+			if (page1)
+				p.Do("send pt_buttonRight OnClick");
+			p.Do("send " + cell + " OnClick", "send pt_buttonBack OnClick");
+		}
+
+		// The symbols the reels show, row by row.
+		public static int[] Shown()
+		{
+			List<Reel> reels = DGame.mInstance.mReels;
+			int rows = reels.Count == 6 ? 4 : 3;
+			int[] mtx = new int[rows * reels.Count];
+			for (int r = 0; r < reels.Count; r++)
+				for (int row = 0; row < rows; row++)
+					mtx[row * reels.Count + r] = reels[r].mTiles[row + 1].GetComponent<TileBase>().mSymbolIndex;
+			return mtx;
+		}
+
+		// What a bonus game's own code computed (its private state).
+		public static object Field(object o, string name)
+		{
+			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+		}
+
+		public static string Errors(Play p)
+		{
+			return string.Join("\n", p.Log.ToString().Split('\n').Where(l => l.Contains("Exception") || l.Contains("no receiver")));
 		}
 	}
 }
