@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Player;
 using UnityEngine;
 using Xunit;
+using static Tests.Games;
 
 namespace Tests
 {
@@ -12,38 +12,11 @@ namespace Tests
 	{
 		const string Spin = "press SpinButton BottomGui.OnClickSpinButtom";
 
-		static Play Start(int game)
+		// waits until the game takes a spin again (a big-win show holds the button)
+		static void Ready(Play p)
 		{
-			UnityEngine.Random.InitState(game + int.Parse(Environment.GetEnvironmentVariable("SEEDOFF") ?? "0"));
-			Play p = new Play();
-			p.Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press " + game + " MainMenuGui.OnClickGamesStart", "wait 3");
-			Assert.Equal(Scenes.Games[game - 1], Application.loadedLevelName);
-			return p;
-		}
-
-		static long Credits()
-		{
-			return long.Parse(Play.Label("labCredits").Replace(",", ""));
-		}
-
-		// The offline cheat: a pay-table cell forces the next spin (PayTableNew.AfterBackButtonDebugStuff).
-		static void Force(Play p, string cell, bool page1 = false)
-		{
-			p.Do("press Menu BottomGui.OnClickMenu");
-			if (page1)
-				p.Do("send pt_buttonRight OnClick");
-			p.Do("send " + cell + " OnClick", "send pt_buttonBack OnClick");
-		}
-
-		// The symbols the reels show, row by row.
-		static int[] Shown()
-		{
-			List<Reel> reels = DGame.mInstance.mReels;
-			int[] mtx = new int[3 * reels.Count];
-			for (int r = 0; r < reels.Count; r++)
-				for (int row = 0; row < 3; row++)
-					mtx[row * reels.Count + r] = reels[r].mTiles[row + 1].GetComponent<TileBase>().mSymbolIndex;
-			return mtx;
+			for (int i = 0; i < 60 && !DGame.mInstance.CanSpin(); i++)
+				p.Do("wait 0.5");
 		}
 
 		static bool Shows(Play p, string popup, int from = 0)
@@ -61,20 +34,16 @@ namespace Tests
 			return int.Parse(line.Substring(("PopUp: " + popup).Length).Trim());
 		}
 
-		static string Errors(Play p)
-		{
-			return string.Join("\n", p.Log.ToString().Split('\n').Where(l => l.Contains("Exception")));
-		}
-
 		// Forces bonus spins until the game starts the bonus of the type asked for (LocalMachine draws the type),
 		// playing any other one to its end; returns the credits before that spin.
 		static long ForceBonus(Play p, int type, Func<Play, int> other)
 		{
 			for (int i = 0; i < 12; i++)
 			{
+				Ready(p);
 				long before = Credits();
 				Force(p, "-4", true);
-				p.Do(Spin, "wait 10");
+				p.Do(Spin, "wait 12");
 				DGame g = DGame.mInstance;
 				Assert.True(g.mBonusNdx >= 0);
 				if (g.mWinnings[g.mBonusNdx].mBonusType == type)
@@ -135,9 +104,10 @@ namespace Tests
 			Play p = Start(game);
 			foreach (string cell in new[] { "41", "42" })
 			{
+				Ready(p);
 				long before = Credits();
 				Force(p, cell);
-				p.Do(Spin, "wait 8");
+				p.Do(Spin, "wait 12");
 				BottomGui gui = BottomGui.mInstance;
 				float paid = LocalServer.mServer.GetWiningValueIfNotLocalServer(Shown(), gui.GetBetValue(), gui.GetLinesValue()).Sum(w => w.mWin);
 				Assert.True(paid > 0);
@@ -162,18 +132,28 @@ namespace Tests
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue(), Credits());
 
 			p.Do(Spin);
-			List<int> seen = new List<int>();
-			while (g.mFreeSpinCount >= 0 && seen.Count < 400)
+			List<int> seen = new List<int> { count };
+			int bonus = 0, mark = p.Log.ToString().Length;
+			for (int i = 0; i < 400 && g.mFreeSpinCount >= 0; i++)
 			{
 				p.Do("wait 0.5");
-				if (seen.Count == 0 || seen.Last() != g.mFreeSpinCount)
+				// a bonus won on a free spin is played in between (DGame.CheckFreeSpinAfterMiniGame), its award banked at once
+				if (Shows(p, "CatMiniGameLustreStart", mark))
+					bonus += PlayLustre(p);
+				else if (Shows(p, "CatMiniGameBoxesStart", mark))
+					bonus += PlayBoxes(p);
+				mark = p.Log.ToString().Length;
+				if (seen.Last() != g.mFreeSpinCount)
 					seen.Add(g.mFreeSpinCount);
 			}
-			Assert.Equal(Enumerable.Range(1, count).Reverse().Append(-1), seen);
+			// one down a spin (more on scatters won again), the last one ends them
+			Assert.Equal(-1, seen.Last());
+			for (int k = 1; k < seen.Count; k++)
+				Assert.True(seen[k] == seen[k - 1] - 1 || seen[k] > seen[k - 1] || (seen[k - 1] == 1 && seen[k] == -1), string.Join(",", seen));
 			int won = int.Parse(p.Log.ToString().Split('\n').Last(l => l.StartsWith("PopUp: CatFreeSpinEnd")).Substring(22).Trim());
 			Assert.Equal(g.mFreeSpinWon, won);
 			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + won, Credits());
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + won + bonus, Credits());
 		}
 
 		[Fact]
@@ -215,7 +195,7 @@ namespace Tests
 			long before = ForceBonus(p, 2, PlayNuts);
 			float lines = DGame.mInstance.mAllWin;
 			int award = PlayBananas(p);
-			Assert.True(award > 0);
+			Assert.Equal(Field(BananaBonusGameMan.mInstance, "mActAwardValue"), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -226,7 +206,7 @@ namespace Tests
 			Play p = Start(1);
 			long before = Credits();
 			Force(p, "-6", true);
-			p.Do(Spin, "wait 10");
+			p.Do(Spin, "wait 12");
 			DGame g = DGame.mInstance;
 			float lines = g.mAllWin;
 			// the tap lands on the first reel's middle tile, a multiplier the cheat put there
@@ -245,7 +225,7 @@ namespace Tests
 			long before = ForceBonus(p, 1, PlayBoxes);
 			float lines = DGame.mInstance.mAllWin;
 			int award = PlayLustre(p);
-			Assert.True(award > 0);
+			Assert.Equal(Field(Play.Find<Luster>(), "mWin"), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -257,7 +237,9 @@ namespace Tests
 			long before = ForceBonus(p, 2, PlayLustre);
 			float lines = DGame.mInstance.mAllWin;
 			int award = PlayBoxes(p);
-			Assert.True(award > 0);
+			// the mouse under the box pays the big prize, a ball or a fish the small one
+			Cat3BoxGameMan c = Cat3BoxGameMan.mInstance;
+			Assert.Equal(((int[])Field(c, "mAward"))[(bool)Field(c, "mIsWin") ? 1 : 0], award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -270,8 +252,9 @@ namespace Tests
 			Force(p, "-4", true);
 			p.Do(Spin, "wait 12");
 			float lines = DGame.mInstance.mAllWin;
+			SGMan sg = Play.Find<SGMan>();
 			int award = Until(p, "NeonMiniGameEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send SGMan SGTargetPressed " + i, "wait 0.3" }).ToArray());
-			Assert.True(award > 0);
+			Assert.Equal(Field(sg, "mWinValue"), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}

@@ -7,7 +7,6 @@ namespace Player
 	{
 		static void Amazonia(AmazoniaGame g)
 		{
-			Sets.BonusBars();
 			g.SwarmPos = Child(null, "SwarmPos", new Vector3(40, 12, -70));
 			g.SwarmLight = Child(null, "SwarmLight", new Vector3(40, 12, -72));
 			// the jungle behind the reels and the camera's two tiers

@@ -7,7 +7,6 @@ namespace Player
 	{
 		static void Cats(CatsGame g)
 		{
-			Sets.BonusBars();
 			g.Light_Luster = Child(null, "Light_Luster", new Vector3(40, 15, -75));
 			g.Light_Luster.AddComponent<Light>();
 			g.Light_Cats = Child(null, "Light_Cats", new Vector3(40, 15, -80));

@@ -7,7 +7,6 @@ namespace Player
 	{
 		static void Treasure(TreasureGame g)
 		{
-			Sets.BonusBars();
 			// the machine's two canvases (TreasureGame.Awake finds them under the game)
 			Child(g.gameObject, "CanvasPrefab").AddComponent<MeshRenderer>();
 			Child(g.gameObject, "DarabosReel").AddComponent<Animation>();

@@ -2276,7 +2276,7 @@ public class DGame : MonoBehaviour
 	}
 
 	public void EndBigWin() {
-		mPayLineMan.ShowWin (mWinnings, false);
+		mPayLineMan.ShowWin (mWinnings, mBonusNdx >= 0 || mMultiplierNdx >= 0);
 		mServer.ResumePowerUp ();
 		mIgnoreSpinButton = false;
 		TriggerAddCoinAnimation(true);
