@@ -8,7 +8,6 @@ namespace Player
 		static void Dragon(DragonGame g)
 		{
 			GameObject cam = Camera.main.gameObject;
-			Sets.BonusBars();
 			g.mGameSpace = Child(null, "GameSpace", new Vector3(40, 5, -70));
 			g.mGameSpaceFrame = Child(g.mGameSpace, "GameSpaceFrame");
 			g.mLavaPool = Child(null, "LavaPool", new Vector3(40, -5, -60));

@@ -7,7 +7,6 @@ namespace Player
 	{
 		static void Easter(EasterGame g)
 		{
-			Sets.BonusBars();
 			// the egg bonus room behind the doors: twelve egg places, opened by EasterGame.StartBonus
 			GameObject mini = Child(null, "EasterMini", new Vector3(40, 0, -40));
 			mini.SetActive(false);

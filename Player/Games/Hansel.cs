@@ -8,7 +8,6 @@ namespace Player
 		static void Hansel(HanselGame g)
 		{
 			GameObject cam = Camera.main.gameObject;
-			Sets.BonusBars();
 			GameObject space = Child(null, "GameSpace", new Vector3(40, 5, -70));
 			g.mKidHansel = Child(null, "KidHansel", new Vector3(30, 5, -60));
 			// the camera's travel to the witch's house

@@ -8,7 +8,6 @@ namespace Player
 		static void Irish(IrishGame g)
 		{
 			GameObject cam = Camera.main.gameObject;
-			Sets.BonusBars();
 			g.mGameSpace = Child(null, "GameSpace", new Vector3(40, 5, -70));
 			g.mGameSpace.AddComponent<Push>();
 			g.mRonkFx = Child(null, "RonkFx", new Vector3(30, 8, -60));

@@ -1,4 +1,4 @@
-// Scene-building helpers for the dragon, irish, hansel and spa scenes: a scene object's scripts get their inspector
+// Scene-building helpers shared by the game scenes: a scene object's scripts get their inspector
 // data while the object is inactive, as a loaded scene's are before Awake.
 using System;
 using UnityEngine;
