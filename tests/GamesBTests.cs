@@ -42,16 +42,6 @@ namespace Tests
 			Assert.Equal("", Errors(p));
 		}
 
-		// The bonus cell forces three bonus symbols; the bonus game then runs on the player's picks.
-		static Play Bonus(int game, float start, out long before)
-		{
-			Play p = Start(game);
-			Force(p, "-4", true);
-			p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait " + start);
-			before = Credits();
-			return p;
-		}
-
 		[Fact]
 		public void PastryBoxPicksPayTheOpenedCakes()
 		{

@@ -69,6 +69,16 @@ namespace Tests
 			p.Do("send " + cell + " OnClick", "send pt_buttonBack OnClick");
 		}
 
+		// The bonus cell forces three bonus symbols; the bonus game then runs on the player's picks.
+		public static Play Bonus(int game, float start, out long before)
+		{
+			Play p = Start(game);
+			Force(p, "-4", true);
+			p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait " + start);
+			before = Credits();
+			return p;
+		}
+
 		// The symbols the reels show, row by row.
 		public static int[] Shown()
 		{
