@@ -58,9 +58,8 @@ namespace Tests
 		static void BackToSpins(Play p)
 		{
 			p.Do("wait 8");
-			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
+			Ended(p);
 			Assert.True(DGame.mInstance.CanSpin());
-			Assert.Equal("", Errors(p));
 		}
 
 		static int PlayNuts(Play p)

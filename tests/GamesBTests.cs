@@ -55,8 +55,7 @@ namespace Tests
 			int award = (int)Field(PastryBonusGameMan.mInstance, "mActAwardValue");
 			Assert.True(award > 0);
 			Assert.Equal(before + award, Credits());
-			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
-			Assert.Equal("", Errors(p));
+			Ended(p);
 		}
 
 		[Fact]
@@ -69,8 +68,7 @@ namespace Tests
 			int award = (int)Field(CoctailBonusGameMan.mInstance, "mWinCoins");
 			Assert.True(award > 0);
 			Assert.Equal(before + award, Credits());
-			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
-			Assert.Equal("", Errors(p));
+			Ended(p);
 		}
 
 		[Fact]
@@ -84,8 +82,7 @@ namespace Tests
 			int award = (int)Field(GardenBonusGameMan.mInstance, "prizeAll");
 			Assert.True(award > 0);
 			Assert.Equal(before + award, Credits());
-			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
-			Assert.Equal("", Errors(p));
+			Ended(p);
 		}
 
 		[Fact]
@@ -100,8 +97,7 @@ namespace Tests
 			int award = ((RewardDesc)Field(mini, "mSelectedRewardDesc")).mValue;
 			Assert.True(award > 0);
 			Assert.Equal(before + award, Credits());
-			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
-			Assert.Equal("", Errors(p));
+			Ended(p);
 		}
 	}
 }

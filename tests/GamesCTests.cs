@@ -48,12 +48,6 @@ namespace Tests
 			Assert.Equal("", Errors(p));
 		}
 	
-		static void Ended(Play p)
-		{
-			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
-			Assert.Equal("", Errors(p));
-		}
-
 		[Fact]
 		public void IrishChestsPayTheirCoinsUpToTheEmptyOne()
 		{

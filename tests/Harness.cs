@@ -97,6 +97,13 @@ namespace Tests
 			return o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 		}
 
+		// A feature ran to its end: the game waits for a spin and nothing failed on the way.
+		public static void Ended(Play p)
+		{
+			Assert.Equal(DGame.GameState.WaitForSpinPress, DGame.mInstance.mGameState);
+			Assert.Equal("", Errors(p));
+		}
+
 		public static string Errors(Play p)
 		{
 			return string.Join("\n", p.Log.ToString().Split('\n').Where(l => l.Contains("Exception") || l.Contains("no receiver")));
