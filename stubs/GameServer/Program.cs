@@ -1,10 +1,11 @@
 // Stand-in for the maker's game server: a plain server on 127.0.0.1 that speaks the SDK's protocol.
 // WebSocket: RTP messages (RTPMessage JSON, the reply carries the request's "rid" header).
-// HTTP POST (any path): form field `json` holding an OWMessage (BrivaFen, VelnoTra); the reply is an OWMessage.
+// HTTP POST (any path): form field `json` holding an OWMessage (BrivaFen: raw, VelnoTra: escaped); the reply is an OWMessage.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.WebSockets;
 using System.Text;
 using System.Threading;
@@ -92,13 +93,26 @@ namespace GameServer
 					}
 				}
 			} else if (HttpMethods.IsPost(ctx.Request.Method) && ctx.Request.HasFormContentType) {
-				IFormCollection form = await ctx.Request.ReadFormAsync();
-				string reply = AnswerHttp(form["json"].ToString());
+				string body = await new StreamReader(ctx.Request.Body, Encoding.UTF8).ReadToEndAsync();
+				string reply = AnswerHttp(JsonField(body));
 				ctx.Response.ContentType = "application/json";
 				await ctx.Response.WriteAsync(reply);
 			} else {
 				ctx.Response.StatusCode = 404;
 			}
+		}
+
+		// The form's `json` value: BrivaFen sends the JSON as it is (it may hold '&', '+', '%'), so all after the
+		// first "json="; VelnoTra's WWWForm sends it escaped (starts "%7B"), so that one is unescaped up to the next '&'.
+		private static string JsonField(string body)
+		{
+			int at = body.IndexOf("json=", StringComparison.Ordinal);
+			string value = at < 0 ? "" : body.Substring(at + 5);
+			if (value.StartsWith('{')) {
+				return value;
+			}
+			int end = value.IndexOf('&');
+			return WebUtility.UrlDecode(end < 0 ? value : value.Substring(0, end));
 		}
 
 		// OWMessage in, OWMessage out (the SDK's Error for what it cannot read).
