@@ -75,9 +75,11 @@ namespace Player
 				return;
 			}
 			GameObject btn = Active().FirstOrDefault(g => g.name == button);
-			bool temp = btn == null;
-			if (temp)
-				btn = new GameObject(button);
+			if (btn == null)
+			{
+				o.WriteLine("no button " + button + " on the screen");
+				return;
+			}
 			UIButton b = btn.GetComponents<UIButton>().FirstOrDefault();
 			Collider col = btn.GetComponents<Collider>().FirstOrDefault();
 			if ((b != null && !b.enabled) || (col != null && !col.enabled))
@@ -93,8 +95,6 @@ namespace Player
 			finally
 			{
 				UIButton.current = null;
-				if (temp)
-					UnityEngine.Object.Destroy(btn);
 			}
 			Engine.Frame();
 		}

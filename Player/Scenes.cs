@@ -103,6 +103,7 @@ namespace Player
 				m.mBtnLeft = Button(m.mPanelBottomLeft.gameObject, "Left", "<").GetComponent<UIButton>();
 				m.mBtnRight = Button(m.mPanelBottomLeft.gameObject, "Right", ">").GetComponent<UIButton>();
 				Button(m.mPanelBottomLeft.gameObject, "Map", "Map");
+				Button(m.mPanelBottomLeft.gameObject, "Map2", "Map 2");
 			}, ui);
 		}
 

@@ -10,7 +10,7 @@ namespace Tests
 	// Group A games (amazonia, cats, neon, treasure) played from the main menu through the Player's scenes.
 	public class GamesATests
 	{
-		const string Spin = "press SpinButton BottomGui.OnClickSpinButtom";
+		const string Spin = "press btnSpin BottomGui.OnClickSpinButtom";
 
 		// waits until the game takes a spin again (a big-win show holds the button)
 		static void Ready(Play p)
@@ -210,7 +210,7 @@ namespace Tests
 			float lines = g.mAllWin;
 			// the tap lands on the first reel's middle tile, a multiplier the cheat put there
 			Vector3 at = Camera.main.WorldToScreenPoint(g.GetTileCenter(g.mReels[0], 1));
-			p.Do("tap " + (int)at.x + " " + (int)at.y, "press SpinCanvas BottomGui.OnClickSpinCanvas");
+			p.Do("tap " + (int)at.x + " " + (int)at.y, "press btnSpinCanvas BottomGui.OnClickSpinCanvas");
 			int award = Until(p, "AmazonMiniMultiEnd", () => new[] { "wait 0.5" });
 			Assert.Equal(BottomGui.mInstance.GetStakeValue() * LocalMachine.mMultipliers[0], award);
 			BackToSpins(p);

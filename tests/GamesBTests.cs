@@ -29,7 +29,7 @@ namespace Tests
 				long before = Credits();
 				mtx.CopyTo(LocalServer.mtxNext, 0);
 				LocalServer.mSpinNumNext = LocalServer.mSpinNum + 1;
-				p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 8");
+				p.Do("press btnSpin BottomGui.OnClickSpinButtom", "wait 8");
 				Assert.Equal(mtx, Shown());
 				BottomGui gui = BottomGui.mInstance;
 				List<Wining> eval = LocalServer.mServer.GetWiningValueIfNotLocalServer(Shown(), gui.GetBetValue(), gui.GetLinesValue());

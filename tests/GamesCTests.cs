@@ -32,7 +32,7 @@ namespace Tests
 			{
 				long before = Credits();
 				Force(p, cell);
-				p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 10");
+				p.Do("press btnSpin BottomGui.OnClickSpinButtom", "wait 10");
 				float paid;
 				if (game == 12)
 				{
@@ -119,7 +119,7 @@ namespace Tests
 		{
 			Play p = Start(9);
 			Force(p, "-2", true);
-			p.Do("press SpinButton BottomGui.OnClickSpinButtom");
+			p.Do("press btnSpin BottomGui.OnClickSpinButtom");
 			DGame g = DGame.mInstance;
 			for (int i = 0; i < 60 && Field(DragonBonusGame.mInstance, "mState").ToString() != "Play"; i++)
 			{
@@ -127,10 +127,10 @@ namespace Tests
 				if (Field(DragonBonusGameEggs.mInstance, "mState").ToString() == "PlayBonus")
 					p.Do("send DragonBonusGameEggsMan MeshPressed " + i % 12);
 				else if (g.mFreeSpinCount > 0 && !g.mIgnoreSpinButton && g.mGameState == DGame.GameState.WaitForSpinPress)
-					p.Do("press SpinButton BottomGui.OnClickSpinButtom");
+					p.Do("press btnSpin BottomGui.OnClickSpinButtom");
 			}
 			long before = Credits();
-			p.Do("send DragonBonusGameMan ColliderClicked 0", "wait 3", "press Cancel BottomMiniGameGui.OnClickCancel", "wait 10");
+			p.Do("send DragonBonusGameMan ColliderClicked 0", "wait 3", "press btnCancel BottomMiniGameGui.OnClickCancel", "wait 10");
 			int award = (int)Field(DragonBonusGame.mInstance, "mBaseValue");
 			Assert.True(award > 0);
 			Assert.Equal(before + award, Credits());

@@ -63,7 +63,7 @@ namespace Tests
 		// The offline cheat: a pay-table cell forces the next spin (PayTableNew.AfterBackButtonDebugStuff).
 		public static void Force(Play p, string cell, bool page1 = false)
 		{
-			p.Do("press Info BottomGui.OnClickMenu");
+			p.Do("press btnMenu BottomGui.OnClickMenu");
 			if (page1)
 				p.Do("send pt_buttonRight OnClick");
 			p.Do("send " + cell + " OnClick", "send pt_buttonBack OnClick");
@@ -74,7 +74,7 @@ namespace Tests
 		{
 			Play p = Start(game);
 			Force(p, "-4", true);
-			p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait " + start);
+			p.Do("press btnSpin BottomGui.OnClickSpinButtom", "wait " + start);
 			before = Credits();
 			return p;
 		}

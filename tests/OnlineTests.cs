@@ -194,11 +194,11 @@ namespace Tests
 					Assert.IsType<TFOServer>(DGame.mInstance.mServer);
 					long coins = DoWInit.mCoins;
 					for (int spin = 1; spin <= 2; spin++) {
-						p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 10");
+						p.Do("press btnSpin BottomGui.OnClickSpinButtom", "wait 10");
 						Assert.Equal(coins - spin * BottomGui.mInstance.GetStakeValue(), host.Answers.Balance);
 						Assert.Equal(host.Answers.Balance.ToString("#,#"), Play.Label("labCredits"));
 					}
-					p.Do("press Back BottomGui.OnClickBack", "wait 2");
+					p.Do("press btnBack BottomGui.OnClickBack", "wait 2");
 					Assert.Equal(TransitionManager.WRAPPER_SCENE, Application.loadedLevelName);
 				} finally {
 					WrapperStartup.Disconnect();

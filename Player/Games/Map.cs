@@ -17,7 +17,11 @@ namespace Player
 
 		static void Map(int id)
 		{
-			Engine.RegisterPrefab("Prefabs/metaGamePrefab", p => p.AddComponent<LobbyMapGui>());
+			Engine.RegisterPrefab("Prefabs/metaGamePrefab", p =>
+			{
+				p.AddComponent<LobbyMapGui>();
+				Button(p, "btnBack", "Back");
+			});
 			Engine.RegisterPrefab("Star_Prefab_New", Star);
 			GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
 			cam.transform.position = new Vector3(0, 0, -10);

@@ -16,6 +16,12 @@ namespace Player
 			cam.SetActive(true);
 
 			Root<PastryBigWin>("PastryBigWin", b => b.mGoBigWinCakes = GroupB.Children(b.gameObject, "Cake", 3));
+			// the box stand: its nine places "pos1".."pos9", three by three
+			Engine.RegisterPrefab("Prefabs/KinyithatoDobozHelyPrefab", p =>
+			{
+				for (int i = 0; i < 9; i++)
+					Child(p, "pos" + (i + 1), new Vector3((i % 3 - 1) * 3, (1 - i / 3) * 3, 0));
+			});
 			Root<PastryBonusGameMan>("PastryBonusGameMan", m =>
 			{
 				m.transform.position = new Vector3(40, 0, -40);

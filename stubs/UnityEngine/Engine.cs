@@ -1,6 +1,8 @@
 // Stand-in for the Unity player's host side: what the Player and the tests call to build scenes, run frames and feed input.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -8,8 +10,10 @@ namespace UnityEngine
 	{
 		public static Action<string> Log = Console.WriteLine;
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void RegisterScene(string name, Action build)
 		{
+			Runtime.sHost = Assembly.GetCallingAssembly();
 			Runtime.sScenes[name] = build;
 		}
 

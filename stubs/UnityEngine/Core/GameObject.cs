@@ -1,6 +1,8 @@
 // Stand-in for Unity's GameObject: components, activation, tags, layers, Find, messages.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -136,8 +138,11 @@ namespace UnityEngine
 			return r.ToArray();
 		}
 
-		public Component AddComponent(Type t) { return Runtime.AddComponent(this, t); }
-		public T AddComponent<T>() where T : Component { return (T)Runtime.AddComponent(this, typeof(T)); }
+		// only the host's scene and prefab data get placeholders for unset inspector fields, as Unity's scene files fill them; a component the project's code adds keeps what the code gives it
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Component AddComponent(Type t) { return Runtime.AddComponent(this, t, Assembly.GetCallingAssembly() == Runtime.sHost); }
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public T AddComponent<T>() where T : Component { return (T)Runtime.AddComponent(this, typeof(T), Assembly.GetCallingAssembly() == Runtime.sHost); }
 
 		// messages
 		public void SendMessage(string methodName) { Messages.Send(this, methodName, null, false, SendMessageOptions.RequireReceiver); }

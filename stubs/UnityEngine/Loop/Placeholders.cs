@@ -52,7 +52,7 @@ namespace UnityEngine
 			if (t == typeof(Renderer)) t = typeof(MeshRenderer); // a model's renderer
 			if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface) return null;
 			if (t.Assembly != Runtime.sEngineAssembly && AddedByCode(t)) return null; // the project adds it itself: not prefab data
-			return Runtime.AddComponent(go, t);
+			return Runtime.AddComponent(go, t, true);
 		}
 
 		// Project component types that the project's code adds with AddComponent<T>() (call/callvirt of that method spec).

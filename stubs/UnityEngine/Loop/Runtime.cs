@@ -38,7 +38,9 @@ namespace UnityEngine
 			{ typeof(Camera), new List<Component>() }, { typeof(Collider), new List<Component>() }, { typeof(Rigidbody), new List<Component>() }
 		};
 
-		internal static Component AddComponent(GameObject go, Type t)
+		internal static Assembly sHost; // the program that registers the scenes and prefabs (Engine.RegisterScene)
+
+		internal static Component AddComponent(GameObject go, Type t, bool sceneData)
 		{
 			if (t == null || !typeof(Component).IsAssignableFrom(t) || t.IsAbstract || t.IsInterface)
 			{
@@ -47,7 +49,7 @@ namespace UnityEngine
 			}
 			if (t == typeof(Transform)) return go.transform;
 			Component c = CreateRaw(go, t);
-			Placeholders.FillFields(c);
+			if (sceneData) Placeholders.FillFields(c);
 			MonoBehaviour mb = c as MonoBehaviour;
 			if (mb != null && go.activeInHierarchy) Activate(mb);
 			return c;

@@ -22,7 +22,7 @@ public class InGameGui : MonoBehaviour
 		PastryBigWin, PastryFreeSpinStart, PastryFreeSpinEnd, PastryMiniGameStart, PastryMiniGameEnd,
 		SpaBigWin, SpaFreeSpinStart, SpaFreeSpinEnd, SpaMiniGameStart, SpaMiniGameEnd, SpaFreeSpinTutorial,
 		TreasureBigWin, TreasureFreeSpinStart, TreasureFreeSpinEnd, TreasureMiniGameStart, TreasureMiniGameEnd, TreasureMiniGameLose,
-		ProgressivJackpotWin, WonJackPot
+		ProgressivJackpotWin, WonJackPot = 77 // the id DGame.StartJackpot gives its popup
 	}
 
 	public enum MyActualState

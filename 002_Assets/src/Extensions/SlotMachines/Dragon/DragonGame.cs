@@ -833,7 +833,7 @@ public class DragonGame : DGame {
             }
 
     public void PopUpEnd(int aId) {
-        if (aId == 77) {
+        if (aId == (int)InGameGui.PopUpState.WonJackPot) {
            
             mJPDialogOn = false;
             mBottomGUI.SetHudState(BottomGui.SpinState.Normal);
