@@ -14,6 +14,7 @@ namespace Player
 		public static void RegisterAll()
 		{
 			Sets.BonusBars();
+			Sets.PayTables();
 			Engine.RegisterScene(First, Boot);
 			Engine.RegisterScene("startMenu", StartMenu);
 			Engine.RegisterScene("casino_wrapper-startup_scene", () => new GameObject("WrapperLobby").AddComponent<WrapperStartup>());

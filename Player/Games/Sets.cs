@@ -50,6 +50,31 @@ namespace Player
 				});
 			}
 
+			// the pay tables' first page: a cell "<row+1><column+1>" for each symbol and count that PayTableNew.Start looks up,
+			// and the button its cheat cells and payline picker are made of
+			public static void PayTables()
+			{
+				string[] names = { "Amazonia", "Cats", "Neon", "Treasure", "PastryKing", "Coctail", "Garden", "Easter", "Dragon", "Irish", "Hansel", "Spa" };
+				foreach (string n in names)
+				{
+					int from = n == "Dragon" || n == "Spa" ? 0 : 1, rows = n == "Dragon" ? 5 : 4, columns = n == "Dragon" ? 7 : 8;
+					Engine.RegisterPrefab("Prefabs/PayTable" + n, p =>
+					{
+						GameObject page = Child(p, "pt_page0");
+						for (int i = from; i < rows; i++)
+							for (int k = 0; k < columns; k++)
+								Child(Button(page, (i + 1) + "" + (k + 1), ""), "Background").AddComponent<UISprite>();
+					});
+				}
+				Engine.RegisterPrefab("Prefabs/SimpleButtonPrefab", p =>
+				{
+					p.AddComponent<UIButton>();
+					p.AddComponent<BoxCollider>();
+					Child(p, "Background").AddComponent<UISprite>();
+					Child(p, "Label").AddComponent<UILabel>();
+				});
+			}
+
 			public static void Camera(GameObject cam, Action<GameObject> inspector)
 			{
 				cam.SetActive(false);

@@ -8,7 +8,7 @@ namespace Player
 		static void Spa(SPAGame g)
 		{
 			GameObject cam = Camera.main.gameObject;
-			// spa's pay lines: 25 lines of five segments, one over each reel (the trail lights them reel by reel), and the
+			// spa's pay lines (all the prefab holds): 25 lines of five segments, one over each reel (the trail lights them reel by reel), and the
 			// trail that runs along a winning line, fading in half a second
 			g.PayLinePrefabName = "PayLinesPrefabSpa";
 			Engine.RegisterPrefab("Prefabs/PayLineTrailSpa", p => p.AddComponent<TrailRenderer>().time = 0.5f);
@@ -21,7 +21,7 @@ namespace Player
 					for (int r = 0; r < 5; r++)
 						Child(line, "Segment" + r).AddComponent<MeshRenderer>();
 				}
-			});
+			}, true);
 			g.mAvatar = Child(null, "Avatar", new Vector3(30, 5, -60));
 			g.mFreeSpinTalca = Child(null, "FreeSpinTalca", new Vector3(40, 0, -65));
 			g.mBigWinGO = Child(null, "BigWin", new Vector3(40, 5, -65));

@@ -17,10 +17,12 @@ namespace UnityEngine
 			Runtime.sScenes[name] = build;
 		}
 
-		// a prefab's scripts and objects that its file would hold: added to the placeholder that Resources.Load gives for that path
-		public static void RegisterPrefab(string path, Action<GameObject> build)
+		// a prefab's scripts and objects that its file would hold: added to the placeholder that Resources.Load gives for that path;
+		// whole: they are all it holds, so its root makes up no blank children or components
+		public static void RegisterPrefab(string path, Action<GameObject> build, bool whole = false)
 		{
 			Placeholders.sPrefabs[path] = build;
+			if (whole) Placeholders.sWhole.Add(path);
 		}
 
 		public static void Reset() { Runtime.Reset(); }

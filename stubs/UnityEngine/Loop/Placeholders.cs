@@ -11,6 +11,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> sAssets = new Dictionary<string, Object>();
 		// what the host says a prefab holds besides blank art (Engine.RegisterPrefab), by Resources path
 		internal static readonly Dictionary<string, Action<GameObject>> sPrefabs = new Dictionary<string, Action<GameObject>>();
+		internal static readonly HashSet<string> sWhole = new HashSet<string>();
 
 		internal static void Clear() { sAssets.Clear(); }
 
@@ -26,7 +27,7 @@ namespace UnityEngine
 			if (t == typeof(Object) || t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t))
 			{
 				GameObject go = new GameObject(name, true);
-				go.mPlaceholder = true;
+				go.mPlaceholder = !sWhole.Contains(path);
 				Action<GameObject> build;
 				if (sPrefabs.TryGetValue(path, out build)) build(go);
 				o = t == typeof(Object) || t == typeof(GameObject) ? (Object)go : go.GetComponent(t);
