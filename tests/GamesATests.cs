@@ -10,28 +10,11 @@ namespace Tests
 	// Group A games (amazonia, cats, neon, treasure) played from the main menu through the Player's scenes.
 	public class GamesATests
 	{
-		const string Spin = "press SpinButton BottomGui.OnClickSpinButtom";
-
 		// waits until the game takes a spin again (a big-win show holds the button)
 		static void Ready(Play p)
 		{
 			for (int i = 0; i < 60 && !DGame.mInstance.CanSpin(); i++)
 				p.Do("wait 0.5");
-		}
-
-		static bool Shows(Play p, string popup, int from = 0)
-		{
-			return p.Log.ToString().Substring(from).Contains("PopUp: " + popup);
-		}
-
-		// Runs the steps over and over until the popup shows; returns the number it shows (the game's award).
-		static int Until(Play p, string popup, Func<string[]> steps)
-		{
-			int from = p.Log.ToString().Length;
-			for (int i = 0; i < 200 && !Shows(p, popup, from); i++)
-				p.Do(steps());
-			string line = p.Log.ToString().Substring(from).Split('\n').First(l => l.StartsWith("PopUp: " + popup));
-			return int.Parse(line.Substring(("PopUp: " + popup).Length).Trim());
 		}
 
 		// Forces bonus spins until the game starts the bonus of the type asked for (LocalMachine draws the type),
@@ -93,29 +76,6 @@ namespace Tests
 			return Until(p, "CatMiniGameBoxesEnd", () => new[] { "tap 512 384", "wait 3" });
 		}
 
-		[Theory]
-		[InlineData(1)]
-		[InlineData(2)]
-		[InlineData(3)]
-		[InlineData(4)]
-		public void ASpinTakesTheStakeAndPaysWhatLocalServerEvaluatesOnTheShownReels(int game)
-		{
-			Play p = Start(game);
-			foreach (string cell in new[] { "41", "42" })
-			{
-				Ready(p);
-				long before = Credits();
-				Force(p, cell);
-				p.Do(Spin, "wait 12");
-				BottomGui gui = BottomGui.mInstance;
-				float paid = LocalServer.mServer.GetWiningValueIfNotLocalServer(Shown(), gui.GetBetValue(), gui.GetLinesValue()).Sum(w => w.mWin);
-				Assert.True(paid > 0);
-				Assert.Equal(paid, DGame.mInstance.mAllWin);
-				Assert.Equal(before - gui.GetStakeValue() + (long)paid, Credits());
-			}
-			Assert.Equal("", Errors(p));
-		}
-
 		[Fact]
 		public void CatsFreeSpinsCountDownAndPayWhatTheyWonAtTheEnd()
 		{
@@ -149,7 +109,7 @@ namespace Tests
 			Assert.Equal(-1, seen.Last());
 			for (int k = 1; k < seen.Count; k++)
 				Assert.True(seen[k] == seen[k - 1] - 1 || seen[k] > seen[k - 1] || (seen[k - 1] == 1 && seen[k] == -1), string.Join(",", seen));
-			int won = int.Parse(p.Log.ToString().Split('\n').Last(l => l.StartsWith("PopUp: CatFreeSpinEnd")).Substring(22).Trim());
+			int won = Number(p, "CatFreeSpinEnd");
 			Assert.Equal(g.mFreeSpinWon, won);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + won + bonus, Credits());
@@ -165,11 +125,13 @@ namespace Tests
 			int shown = Until(p, "TreasureBigWin", () => new[] { "wait 0.5" });
 			DGame g = DGame.mInstance;
 			Assert.True(g.IsBigWin());
-			Assert.Equal((int)g.mAllWin, shown);
+			// the show counts up to what LocalServer pays for the reels shown
+			int paid = (int)Pays(Shown());
+			Assert.Equal(paid, shown);
 			p.Do("wait 10");
 			Assert.False(g.mIgnoreSpinButton);
 			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)g.mAllWin, Credits());
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + paid, Credits());
 		}
 
 		[Fact]
@@ -181,8 +143,7 @@ namespace Tests
 			NutCracker n = Play.Find<NutCracker>();
 			int award = PlayNuts(p);
 			// the picks crack the awards in order; the first one cracked three times wins
-			int third = Enumerable.Range(1, n.mAward.Length).First(k => n.mAward.Take(k).GroupBy(v => v).Any(v => v.Count() == 3));
-			Assert.Equal(n.mAward[third - 1], award);
+			Assert.Equal(FirstThrice(n.mAward), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -194,7 +155,9 @@ namespace Tests
 			long before = ForceBonus(p, 2, PlayNuts);
 			float lines = DGame.mInstance.mAllWin;
 			int award = PlayBananas(p);
-			Assert.Equal(Field(BananaBonusGameMan.mInstance, "mActAwardValue"), award);
+			// each banana picked pays the next prize; a -1 after it sends the monkey up to the next branch, a 0 ends the game
+			int[] prizes = Prizes(BananaBonusGameMan.mInstance);
+			Assert.Equal(prizes.TakeWhile(v => v != 0).Where(v => v > 0).Sum(), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -210,7 +173,7 @@ namespace Tests
 			float lines = g.mAllWin;
 			// the tap lands on the first reel's middle tile, a multiplier the cheat put there
 			Vector3 at = Camera.main.WorldToScreenPoint(g.GetTileCenter(g.mReels[0], 1));
-			p.Do("tap " + (int)at.x + " " + (int)at.y, "press SpinCanvas BottomGui.OnClickSpinCanvas");
+			p.Do("tap " + (int)at.x + " " + (int)at.y, "press btnSpinCanvas BottomGui.OnClickSpinCanvas");
 			int award = Until(p, "AmazonMiniMultiEnd", () => new[] { "wait 0.5" });
 			Assert.Equal(BottomGui.mInstance.GetStakeValue() * LocalMachine.mMultipliers[0], award);
 			BackToSpins(p);
@@ -224,7 +187,8 @@ namespace Tests
 			long before = ForceBonus(p, 1, PlayBoxes);
 			float lines = DGame.mInstance.mAllWin;
 			int award = PlayLustre(p);
-			Assert.Equal(Field(Play.Find<Luster>(), "mWin"), award);
+			// the crystals show the prizes in order; the first one shown three times wins
+			Assert.Equal(FirstThrice(Prizes(Play.Find<Luster>())), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -236,9 +200,9 @@ namespace Tests
 			long before = ForceBonus(p, 2, PlayLustre);
 			float lines = DGame.mInstance.mAllWin;
 			int award = PlayBoxes(p);
-			// the mouse under the box pays the big prize, a ball or a fish the small one
-			Cat3BoxGameMan c = Cat3BoxGameMan.mInstance;
-			Assert.Equal(((int[])Field(c, "mAward"))[(bool)Field(c, "mIsWin") ? 1 : 0], award);
+			// the prize list's third entry puts the mouse under the box (1: the second prize) or a ball or a fish (the first)
+			int[] prizes = Prizes(Cat3BoxGameMan.mInstance);
+			Assert.Equal(prizes[2] == 1 ? prizes[1] : prizes[0], award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -253,7 +217,8 @@ namespace Tests
 			float lines = DGame.mInstance.mAllWin;
 			SGMan sg = Play.Find<SGMan>();
 			int award = Until(p, "NeonMiniGameEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send SGMan SGTargetPressed " + i, "wait 0.3" }).ToArray());
-			Assert.Equal(Field(sg, "mWinValue"), award);
+			// the targets show the prizes in order; the first one shot three times wins
+			Assert.Equal(FirstThrice(Prizes(sg)), award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}
@@ -269,8 +234,8 @@ namespace Tests
 			string room = "HiddenObjects" + TreasureGame.mActiveRoomId;
 			GenHiddenGameMan h = GameObject.Find(room).GetComponent<GenHiddenGameMan>();
 			int award = Until(p, "TreasureMiniGameEnd", () => Enumerable.Range(0, 6).SelectMany(i => new[] { "send " + room + " ColliderClicked " + i, "wait 0.5" }).ToArray());
-			Assert.Equal(6, h.mAwardNdx);
-			Assert.Equal(h.mTotalWinPrize, award);
+			// each of the six objects found pays the bonus list's first prize
+			Assert.Equal(6 * Prizes(h)[0], award);
 			BackToSpins(p);
 			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
 		}

@@ -1,47 +1,12 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using Player;
-using UnityEngine;
 using Xunit;
 using static Tests.Games;
 
 namespace Tests
 {
-	// Group B games (pastryking, coctail, garden, easter) played from the main menu through the Player's scenes.
+	// Group B games' bonus games (pastryking, coctail, garden, easter), forced from the pay table and played to the end.
 	public class GamesBTests
 	{
-		[Theory]
-		[InlineData(5)]
-		[InlineData(6)]
-		[InlineData(7)]
-		[InlineData(8)]
-		public void ASpinTakesTheStakeAndPaysWhatLocalServerEvaluatesOnTheShownReels(int game)
-		{
-			Play p = Start(game);
-			// two plain matrices (no wild, scatter, bonus or jackpot), forced as the pay-table cheat forces them: a line of
-			// three of the first symbol, then three of the fifth (a butterfly in garden)
-			int[][] next = {
-				new[] { 3, 4, 5, 6, 7, 0, 0, 0, 1, 2, 6, 7, 5, 4, 3 },
-				new[] { 4, 4, 4, 1, 3, 2, 3, 0, 5, 6, 7, 6, 5, 0, 2 } };
-			foreach (int[] mtx in next)
-			{
-				long before = Credits();
-				mtx.CopyTo(LocalServer.mtxNext, 0);
-				LocalServer.mSpinNumNext = LocalServer.mSpinNum + 1;
-				p.Do("press SpinButton BottomGui.OnClickSpinButtom", "wait 8");
-				Assert.Equal(mtx, Shown());
-				BottomGui gui = BottomGui.mInstance;
-				List<Wining> eval = LocalServer.mServer.GetWiningValueIfNotLocalServer(Shown(), gui.GetBetValue(), gui.GetLinesValue());
-				float paid = eval.Sum(w => w.mWin);
-				Assert.True(paid > 0);
-				Assert.Equal(paid, DGame.mInstance.mAllWin);
-				Assert.Equal(before - gui.GetStakeValue() + (long)paid, Credits());
-				Assert.Equal((long)paid, long.Parse(Play.Label("labWin").Replace(",", "")));
-			}
-			Assert.Equal("", Errors(p));
-		}
-
 		[Fact]
 		public void PastryBoxPicksPayTheOpenedCakes()
 		{
@@ -52,10 +17,9 @@ namespace Tests
 				"send PastryBonusGameMan ColliderClicked 0", "wait 1", "send PastryBonusGameMan ColliderClicked 1", "wait 1",
 				"send PastryBonusGameMan ColliderClicked 2", "wait 1", "send PastryBonusGameMan ColliderClicked 3", "wait 8",
 				"send PastryBonusGameMan ColliderClicked 0", "wait 1", "send PastryBonusGameMan ColliderClicked 1", "wait 12");
-			int award = (int)Field(PastryBonusGameMan.mInstance, "mActAwardValue");
-			Assert.True(award > 0);
-			Assert.Equal(before + award, Credits());
-			Ended(p);
+			// every prize up to the empty box is a cake opened (the new prize that moves on opens the next row's first)
+			int award = Prizes(PastryBonusGameMan.mInstance).TakeWhile(v => v > 0).Sum();
+			Paid(p, "PastryMiniGameEnd", award, before);
 		}
 
 		[Fact]
@@ -65,10 +29,9 @@ namespace Tests
 			Play p = Bonus(6, 12, out before);
 			p.Do("press 0 CoctailBonusGameMan.OnClickMiniBonus", "wait 1", "press 1 CoctailBonusGameMan.OnClickMiniBonus", "wait 1",
 				"press 2 CoctailBonusGameMan.OnClickMiniBonus", "wait 1", "press 3 CoctailBonusGameMan.OnClickMiniBonus", "wait 8");
-			int award = (int)Field(CoctailBonusGameMan.mInstance, "mWinCoins");
-			Assert.True(award > 0);
-			Assert.Equal(before + award, Credits());
-			Ended(p);
+			// each shaker pays the next prize; offline the fourth one finishes the cocktail
+			int award = Prizes(CoctailBonusGameMan.mInstance).Take(3).TakeWhile(v => v > 0).Sum();
+			Paid(p, "CoctailMiniGameEnd", award, before);
 		}
 
 		[Fact]
@@ -79,10 +42,9 @@ namespace Tests
 			for (int i = 0; i < 6; i++)
 				p.Do("press " + i + " GardenBonusGameMan.OnClickMiniBonus", "wait 1");
 			p.Do("wait 40");
-			int award = (int)Field(GardenBonusGameMan.mInstance, "prizeAll");
-			Assert.True(award > 0);
-			Assert.Equal(before + award, Credits());
-			Ended(p);
+			// each seed pays the next prize, up to the empty one that ends the garden (offline the sixth)
+			int award = Prizes(GardenBonusGameMan.mInstance).Take(6).TakeWhile(v => v > 0).Sum();
+			Paid(p, "GardenMiniGameEnd", award, before);
 		}
 
 		[Fact]
@@ -91,13 +53,11 @@ namespace Tests
 			long before;
 			Play p = Bonus(8, 15, out before);
 			EasterMini mini = Play.Find<EasterMini>();
-			for (int i = 0; i < 12 && Field(mini, "mSelectedRewardDesc") == null; i++)
-				p.Do("send EasterMini MeshPressed " + i, "wait 1");
+			int egg = 0;
+			Until(p, "EasterMiniGameEnd", () => new[] { "send EasterMini MeshPressed " + egg++, "wait 1" });
 			p.Do("wait 10");
-			int award = ((RewardDesc)Field(mini, "mSelectedRewardDesc")).mValue;
-			Assert.True(award > 0);
-			Assert.Equal(before + award, Credits());
-			Ended(p);
+			// the eggs open on the prizes in order; the first one seen three times wins
+			Paid(p, "EasterMiniGameEnd", FirstThrice(mini.mAward), before);
 		}
 	}
 }

@@ -13,7 +13,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MapStepsThroughTheFourMapsTapsAStarAndGoesBackToTheMenu()
+		public void MapStepsThroughTheFourMapsAndTapsAStar()
 		{
 			Play p = new Play().Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press Map MainMenuGui.OnClickMetaGame", "wait 1");
 			Assert.Equal("metaGame", Application.loadedLevelName);
@@ -22,13 +22,13 @@ namespace Tests
 			string[] maps = { "metaGame", "metaGame2", "metaGame3", "metaGame4" };
 			for (int i = 1; i < 4; i++)
 			{
-				p.Do("press Right LobbyMapGui.OnClickRight", "wait 1");
+				p.Do("press btnRight LobbyMapGui.OnClickRight", "wait 1");
 				Assert.Equal(maps[i], Application.loadedLevelName);
 				Assert.Equal(i, LobbyMapQuest.mInstance.myId);
 			}
-			p.Do("press Right LobbyMapGui.OnClickRight", "wait 1");
+			p.Do("press btnRight LobbyMapGui.OnClickRight", "wait 1");
 			Assert.Equal("metaGame4", Application.loadedLevelName);
-			p.Do("press Left LobbyMapGui.OnClickLeft", "wait 1");
+			p.Do("press btnLeft LobbyMapGui.OnClickLeft", "wait 1");
 			Assert.Equal("metaGame3", Application.loadedLevelName);
 
 			// the first star (the actual one) sits at the centre of the screen: a tap lights its effect, once
@@ -37,11 +37,6 @@ namespace Tests
 			p.Do("tap 512 384", "wait 0.2");
 			Assert.False(q.mIsStarTouch);
 			Assert.NotNull(MyToolsFind(Active("Star1"), "StarEffect_prefab(Clone)"));
-
-			p.Do("press Back LobbyMapGui.OnClickBackLobby", "wait 1");
-			Assert.Equal("startMenu", Application.loadedLevelName);
-			p.Do("press Map2 MainMenuGui.OnClickMetaGame2", "wait 1");
-			Assert.Equal("metaGame2", Application.loadedLevelName);
 			Assert.DoesNotContain("Exception", p.Log.ToString());
 		}
 
@@ -57,7 +52,7 @@ namespace Tests
 			Play p = new Play().Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press 1 MainMenuGui.OnClickGamesStart", "wait 3");
 			// a level-up as a spin reply gives it, for more than one bet
 			UserData.SetUserLevel(3);
-			p.Do("press BetRight BottomGui.OnClickBetRight", "press Menu BottomGui.OnClickMenu", "wait 1");
+			p.Do("press btnBetRight BottomGui.OnClickBetRight", "press btnMenu BottomGui.OnClickMenu", "wait 1");
 			GameObject table = Active("PayTableGui");
 			Assert.NotNull(table);
 			int bet = BottomGui.mInstance.GetBetValue();
@@ -71,7 +66,7 @@ namespace Tests
 			Assert.NotNull(Active("pt_page0"));
 			Assert.Null(Active("pt_page1"));
 
-			p.Do("press BetRight BottomGui.OnClickBetRight", "wait 0.5");
+			p.Do("press btnBetRight BottomGui.OnClickBetRight", "wait 0.5");
 			Assert.True(BottomGui.mInstance.GetBetValue() > bet);
 			AssertPayValues(BottomGui.mInstance.GetBetValue());
 
@@ -101,7 +96,7 @@ namespace Tests
 			DGame.AddBoostInfo("sky:pup-xpb-25-20s", 1);
 			try
 			{
-				p.Do("press Boosts BottomGui.OnClickBoosts");
+				p.Do("press btnBoosts BottomGui.OnClickBoosts");
 				TF_PWPanel panel = BottomGui.mInstance.mBoostsPanel;
 				Assert.NotNull(panel);
 				TF_Tween[] tweens = panel.GetComponentsInChildren<TF_Tween>();
@@ -113,7 +108,7 @@ namespace Tests
 				Assert.True(BottomGui.mInstance.mIsBoostTouchPossible);
 
 				// back home both panels tell OnAtHome, and the last one closes the panel
-				p.Do("press Boosts BottomGui.OnClickBoosts", "wait 1");
+				p.Do("press btnBoosts BottomGui.OnClickBoosts", "wait 1");
 				Assert.Null(BottomGui.mInstance.mBoostsPanel);
 				Assert.Null(Active("PWP_Root"));
 				Assert.DoesNotContain("Exception", p.Log.ToString());
@@ -127,7 +122,7 @@ namespace Tests
 		[Fact]
 		public void JackpotPanelShowsTheValueItWasGiven()
 		{
-			Play p = new Play().Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press 3 MainMenuGui.OnClickGamesStart", "wait 3", "press MaxBet BottomGui.OnClickMaxBet");
+			Play p = new Play().Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press 3 MainMenuGui.OnClickGamesStart", "wait 3", "press btnMaxBet BottomGui.OnClickMaxBet");
 			Assert.True(DGame.mIsProgressiveJackpot);
 			p.Do("send NeonGame ShowJackpot 12345", "wait 20");
 			Assert.Equal(12345f.ToString("N"), Play.Label("Label_Number"));

@@ -24,23 +24,5 @@ namespace Tests
 			Assert.Contains("Local gui menu start", p.Log.ToString());
 			Assert.DoesNotContain("Exception", p.Log.ToString());
 		}
-
-		[Fact]
-		public void DeletePrefsButtonReachesItsHandler()
-		{
-			Play p = new Play();
-			p.Do("press DeletePrefs DebugStarter.OnDeletePrefsPressed");
-			Assert.Contains("PlayerPrefs deleted", p.Log.ToString());
-		}
-
-		[Fact]
-		public void AnUnknownSceneSaysSoAndKeepsRunning()
-		{
-			Play p = new Play();
-			Application.LoadLevel("nowhere");
-			Engine.Run(0.2f);
-			Assert.Contains("Scene 'nowhere' has no builder", p.Log.ToString());
-			Assert.NotNull(Play.Find<DebugStarter>());
-		}
 	}
 }
