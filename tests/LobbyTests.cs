@@ -13,7 +13,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void MapStepsThroughTheFourMapsAndTapsAStar()
+		public void MapStepsThroughTheFourMapsTapsAStarAndGoesBackToTheMenu()
 		{
 			Play p = new Play().Do("press Offline DebugStarter.OnOfflinePressed", "wait 1", "press Map MainMenuGui.OnClickMetaGame", "wait 1");
 			Assert.Equal("metaGame", Application.loadedLevelName);
@@ -37,6 +37,11 @@ namespace Tests
 			p.Do("tap 512 384", "wait 0.2");
 			Assert.False(q.mIsStarTouch);
 			Assert.NotNull(MyToolsFind(Active("Star1"), "StarEffect_prefab(Clone)"));
+
+			p.Do("press btnBack LobbyMapGui.OnClickBackLobby", "wait 1");
+			Assert.Equal("startMenu", Application.loadedLevelName);
+			p.Do("press Map2 MainMenuGui.OnClickMetaGame2", "wait 1");
+			Assert.Equal("metaGame2", Application.loadedLevelName);
 			Assert.DoesNotContain("Exception", p.Log.ToString());
 		}
 

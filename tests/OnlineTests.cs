@@ -80,26 +80,28 @@ namespace Tests
 			Assert.True(done(), "timed out");
 		}
 
-		// DebugStarter -> Online -> the server's coins -> amazonia picked in the wrapper's lobby, played on TFOServer.
-		static Play Online(GameServer.Host host)
+		// DebugStarter -> Online -> the server's coins -> a game picked in the wrapper's lobby, played on TFOServer.
+		static Play Online(GameServer.Host host, string game = "amazonia")
 		{
 			WInit.SetServer("127.0.0.1:" + host.Port + "/rtp");
 			Play p = new Play().Do("press Online DebugStarter.OnOnlinePressed");
 			FramesUntil(() => WrapperStartup.mReady);
 			Assert.NotNull(NetworkObserver.Instance);
 			Assert.Equal(950000, DoWInit.mCoins);
-			p.Do("send WrapperLobby OpenGame amazonia", "wait 4");
+			p.Do("send WrapperLobby OpenGame " + game, "wait 4");
 			Assert.IsType<TFOServer>(DGame.mInstance.mServer);
 			return p;
 		}
 
-		// Two spins, each paid for on the server, then back to the wrapper's lobby.
-		[Fact]
-		public void OnlineGameSpinsAgainstTheServerAndReturnsToTheLobby()
+		// Two spins, each paid for on the server, then back to the wrapper's lobby (spa: 25 lines and its cascade).
+		[Theory]
+		[InlineData("amazonia")]
+		[InlineData("spa")]
+		public void OnlineGameSpinsAgainstTheServerAndReturnsToTheLobby(string game)
 		{
 			using (GameServer.Host host = GameServer.Host.Start(0)) {
 				try {
-					Play p = Online(host);
+					Play p = Online(host, game);
 					long coins = DoWInit.mCoins;
 					for (int spin = 1; spin <= 2; spin++) {
 						p.Do(Games.Spin, "wait 10");
