@@ -41,7 +41,7 @@ namespace Tests
 			Play p = Bonus(12, 15, out before);
 			int[] prizes = (int[])TF_Spa_BonusGame.mAward.Clone();
 			Camera cam = DGame.GetMyMainCamera();
-			TF_Spa_BonusObject[] objects = TF_Spa_BonusGame.mInstance.GetComponentsInChildren<TF_Spa_BonusObject>();
+			TF_Spa_BonusObject[] objects = TF_Spa_BonusGame.mInstance.GetComponentsInChildren<TF_Spa_BonusObject>(false);
 			foreach (TF_Spa_BonusObject o in objects)
 			{
 				Vector3 at = cam.WorldToScreenPoint(o.transform.position);

@@ -47,7 +47,7 @@ namespace Tests
 
 		static GameObject MyToolsFind(GameObject root, string name)
 		{
-			Transform t = root.GetComponentsInChildren<Transform>().FirstOrDefault(c => c.name == name);
+			Transform t = root.GetComponentsInChildren<Transform>(false).FirstOrDefault(c => c.name == name);
 			return t == null ? null : t.gameObject;
 		}
 
@@ -104,7 +104,7 @@ namespace Tests
 				p.Do("press btnBoosts BottomGui.OnClickBoosts");
 				TF_PWPanel panel = BottomGui.mInstance.mBoostsPanel;
 				Assert.NotNull(panel);
-				TF_Tween[] tweens = panel.GetComponentsInChildren<TF_Tween>();
+				TF_Tween[] tweens = panel.GetComponentsInChildren<TF_Tween>(false);
 				Assert.Equal(2, tweens.Length);
 				p.Do("wait 1");
 				// home is where the panel was added (AddChildPrefab resets it), the target DeltaPosition above it

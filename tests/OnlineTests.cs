@@ -2,7 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using Melnomex.Client.Core.App;
+using Melnomex.Client.Core.Bank;
 using Melnomex.Client.Core.Connection;
+using Melnomex.Client.Core.Context;
 using Melnomex.RTP;
 using Melnomex.Server;
 using Melnomex.Server.API;
@@ -84,6 +86,7 @@ namespace Tests
 		static Play Online(GameServer.Host host, string game = "amazonia")
 		{
 			WInit.SetServer("127.0.0.1:" + host.Port + "/rtp");
+			WrapperStartup.mReady = false; // a new wrapper session
 			Play p = new Play().Do("press Online DebugStarter.OnOnlinePressed");
 			FramesUntil(() => WrapperStartup.mReady);
 			Assert.NotNull(NetworkObserver.Instance);
@@ -105,14 +108,14 @@ namespace Tests
 					long coins = DoWInit.mCoins;
 					for (int spin = 1; spin <= 2; spin++) {
 						p.Do(Games.Spin, "wait 10");
-						Assert.Equal(coins - spin * BottomGui.mInstance.GetStakeValue(), host.Answers.Balance);
-						Assert.Equal(host.Answers.Balance.ToString("#,#"), Play.Label("labCredits"));
+						long balance = ContextResolver.Resolve<BankManager>().Balance["coin"]; // as the server announced it
+						Assert.Equal(coins - spin * BottomGui.mInstance.GetStakeValue(), balance);
+						Assert.Equal(balance.ToString("#,#"), Play.Label("labCredits"));
 					}
 					p.Do("press btnBack BottomGui.OnClickBack", "wait 2");
 					Assert.Equal(TransitionManager.WRAPPER_SCENE, Application.loadedLevelName);
 				} finally {
-					WrapperStartup.Disconnect();
-					Engine.Reset();
+					NetworkObserver.Instance = null; // back to offline for the tests after
 				}
 			}
 		}
@@ -134,8 +137,7 @@ namespace Tests
 				p.Do("wait 3");
 				Assert.Equal(TransitionManager.WRAPPER_SCENE, Application.loadedLevelName);
 			} finally {
-				WrapperStartup.Disconnect();
-				Engine.Reset();
+				NetworkObserver.Instance = null; // back to offline for the tests after
 				host.Dispose();
 			}
 		}
@@ -144,20 +146,16 @@ namespace Tests
 		public void VelnoTraPingsFromACoroutine()
 		{
 			using (GameServer.Host host = GameServer.Host.Start(0)) {
-				try {
-					Engine.RegisterScene("online-test-empty", () => { });
-					Engine.LoadFirst("online-test-empty");
-					OWMessage got = null;
-					string failed = null;
-					VelnoTra v = VelnoTra.getInstance();
-					v.Url = host.HttpUrl;
-					v.send(new PingRequest(), (m, www) => got = m, (e, www) => failed = e != null ? e.Message : www.error);
-					FramesUntil(() => got != null || failed != null);
-					Assert.Null(failed);
-					Assert.IsType<PingResponse>(got.Body);
-				} finally {
-					Engine.Reset();
-				}
+				Engine.RegisterScene("online-test-empty", () => { });
+				Engine.LoadFirst("online-test-empty");
+				OWMessage got = null;
+				string failed = null;
+				VelnoTra v = VelnoTra.getInstance();
+				v.Url = host.HttpUrl;
+				v.send(new PingRequest(), (m, www) => got = m, (e, www) => failed = e != null ? e.Message : www.error);
+				FramesUntil(() => got != null || failed != null);
+				Assert.Null(failed);
+				Assert.IsType<PingResponse>(got.Body);
 			}
 		}
 	}

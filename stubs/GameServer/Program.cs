@@ -48,7 +48,6 @@ namespace GameServer
 		public int Port { get; private set; }
 		public string WebsocketUrl { get { return "ws://127.0.0.1:" + Port + "/rtp"; } }
 		public string HttpUrl { get { return "http://127.0.0.1:" + Port + "/"; } }
-		public Answers Answers { get { return mAnswers; } }
 
 		// port 0 = a free port, read back from Port.
 		public static Host Start(int port)

@@ -70,8 +70,6 @@ namespace Melnomex.Client.Core.RTP.Base
 		// Raised on the engine's frame when the connection ends (closed, dropped or failed).
 		public event Action<string> OnDisconnected;
 
-		public bool IsConnected { get { return mOpen; } }
-
 		// One handler per type (two project handlers share a service id).
 		public T FindServiceHandler<T>() where T : BaseServiceHandler, new()
 		{
@@ -99,19 +97,9 @@ namespace Melnomex.Client.Core.RTP.Base
 		public void Connect(string url)
 		{
 			mSocket = new Websocket(url);
+			mOpen = false;
 			mSocket.m_listener = this;
 			mSocket.Connect();
-		}
-
-		public void Close()
-		{
-			Websocket s = mSocket;
-			mSocket = null;
-			mOpen = false;
-			Forget();
-			if (s != null) {
-				try { s.Close(); } catch (Exception) { }
-			}
 		}
 
 		internal void Send(BaseServiceHandler from, OWBody body, Services svc, MessageHandler onReply)

@@ -88,14 +88,6 @@ public class WrapperStartup : MonoBehaviour
 		client.FindServiceHandler<WrapperServiceHandler>().SendInit();
 	}
 
-	// Closes the connection (the SDK's socket thread keeps the process alive until then).
-	public static void Disconnect()
-	{
-		ContextResolver.Resolve<NetworkService>().Client.Close();
-		NetworkObserver.Instance = null;
-		mReady = false;
-	}
-
 	private static void OnDisconnected(string aWhy)
 	{
 		Debug.LogError("Wrapper: connection to the server lost (" + aWhy + ")");

@@ -25,7 +25,6 @@ namespace UnityEngine
 			if (whole) Placeholders.sWhole.Add(path);
 		}
 
-		public static void Reset() { Runtime.Reset(); }
 
 		public static void LoadFirst(string scene)
 		{

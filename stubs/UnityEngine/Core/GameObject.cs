@@ -65,19 +65,12 @@ namespace UnityEngine
 			if (mPlaceholder) return Placeholders.AddFor(this, Runtime.FindType(type));
 			return null;
 		}
-		public Component[] GetComponents(Type t)
-		{
-			List<Component> r = new List<Component>();
-			foreach (Component c in mComponents) if (!c.mDestroyed && t.IsInstanceOfType(c)) r.Add(c);
-			return r.ToArray();
-		}
 		public T[] GetComponents<T>()
 		{
 			List<T> r = new List<T>();
 			foreach (Component c in mComponents) if (!c.mDestroyed && c is T) r.Add((T)(object)c);
 			return r.ToArray();
 		}
-		public Component GetComponentInChildren(Type t) { return GetComponentInChildren(t, false); }
 		public Component GetComponentInChildren(Type t, bool includeInactive)
 		{
 			Component c = FindInChildren(t, includeInactive);
@@ -96,7 +89,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInChildren<T>() { return (T)(object)GetComponentInChildren(typeof(T), false); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return (T)(object)GetComponentInChildren(typeof(T), includeInactive); }
 		public Component[] GetComponentsInChildren(Type t, bool includeInactive = false)
 		{
 			List<Component> r = new List<Component>();
@@ -109,7 +101,6 @@ namespace UnityEngine
 			foreach (Component c in mComponents) if (!c.mDestroyed && t.IsInstanceOfType(c)) r.Add(c);
 			foreach (Transform ch in mTransform.mChildren.ToArray()) ch.mGameObject.CollectInChildren(t, includeInactive, r);
 		}
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive)
 		{
 			Component[] a = GetComponentsInChildren(typeof(T), includeInactive);
@@ -127,16 +118,6 @@ namespace UnityEngine
 			return null;
 		}
 		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-		public T[] GetComponentsInParent<T>(bool includeInactive = false)
-		{
-			List<T> r = new List<T>();
-			for (Transform p = mTransform; !ReferenceEquals(p, null); p = p.mParent)
-			{
-				if (!includeInactive && !p.mGameObject.activeInHierarchy) continue;
-				foreach (Component c in p.mGameObject.mComponents) if (!c.mDestroyed && c is T) r.Add((T)(object)c);
-			}
-			return r.ToArray();
-		}
 
 		// only the host's scene and prefab data get placeholders for unset inspector fields, as Unity's scene files fill them; a component the project's code adds keeps what the code gives it
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -149,10 +130,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { Messages.Send(this, methodName, value, true, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { Messages.Send(this, methodName, null, false, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { Messages.Send(this, methodName, value, true, options); }
-		public void BroadcastMessage(string methodName) { Messages.Broadcast(this, methodName, null, false, SendMessageOptions.RequireReceiver); }
 		public void BroadcastMessage(string methodName, object parameter) { Messages.Broadcast(this, methodName, parameter, true, SendMessageOptions.RequireReceiver); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { Messages.Broadcast(this, methodName, null, false, options); }
-		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { Messages.Broadcast(this, methodName, parameter, true, options); }
 
 		// finding
 		public static GameObject Find(string name)

@@ -51,7 +51,6 @@ namespace UnityEngine
 
 		// hierarchy
 		public Transform parent { get { return mParent; } set { SetParent(value, true); } }
-		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
 		{
 			if (ReferenceEquals(p, mParent)) return;

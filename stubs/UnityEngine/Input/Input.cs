@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
 	public struct Touch
 	{
@@ -57,7 +57,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return sPos; } }
 		public static bool GetMouseButton(int button) { return button == 0 && sPhase == 1; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && sPhase == 1; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && sPhase == 2; }
 		public static int touchCount { get { return sPhase == 0 ? 0 : 1; } }
 		public static Touch GetTouch(int index)
 		{

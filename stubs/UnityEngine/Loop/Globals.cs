@@ -6,12 +6,10 @@ namespace UnityEngine
 	// simulated time: every frame lasts 1/30 s, scaled by timeScale
 	public static class Time
 	{
-		internal static double sTime, sUnscaled;
+		internal static double sTime;
 		static float sScale = 1f;
-		public static float time { get { return (float)sTime; } }
 		public static float deltaTime { get; private set; }
 		public static float timeScale { get { return sScale; } set { sScale = Math.Max(0f, value); } }
-		public static float realtimeSinceStartup { get { return (float)sUnscaled; } }
 		public static int frameCount { get; private set; }
 
 		internal static void Advance()
@@ -19,12 +17,11 @@ namespace UnityEngine
 			double dt = Runtime.FrameSeconds * sScale;
 			deltaTime = (float)dt;
 			sTime += dt;
-			sUnscaled += Runtime.FrameSeconds;
 			frameCount++;
 		}
 		internal static void Reset()
 		{
-			sTime = sUnscaled = 0;
+			sTime = 0;
 			sScale = 1f;
 			deltaTime = 0f;
 			frameCount = 0;

@@ -18,6 +18,5 @@ namespace UnityEngine
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; mDirection = direction.normalized; }
 		public Vector3 origin { get; set; }
 		public Vector3 direction { get { return mDirection; } set { mDirection = value.normalized; } }
-		internal Vector3 GetPoint(float distance) { return origin + mDirection * distance; }
 	}
 }

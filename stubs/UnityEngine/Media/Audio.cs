@@ -28,8 +28,6 @@ namespace UnityEngine
 			}
 		}
 		public void Play() { mPlaying = true; mStart = Time.sTime; }
-		public void Stop() { mPlaying = false; }
-		public static void PlayClipAtPoint(AudioClip c, Vector3 position) { }
 		public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume) { }
 	}
 

@@ -14,7 +14,6 @@ namespace UnityEngine
 		byte[] mBytes = new byte[0];
 		string mError;
 
-		public WWW(string url) : this(url, (WWWForm)null) { }
 		public WWW(string url, WWWForm form)
 		{
 			HttpRequestMessage req = new HttpRequestMessage(form == null ? HttpMethod.Get : HttpMethod.Post, url);
@@ -41,9 +40,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool isDone { get { return WaitDone(); } }
 		public string error { get { WaitDone(); return mError; } }
-		public byte[] bytes { get { WaitDone(); return mBytes; } }
 		public string text { get { WaitDone(); return Encoding.UTF8.GetString(mBytes); } }
 	}
 

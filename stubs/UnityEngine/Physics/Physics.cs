@@ -1,4 +1,4 @@
-// Stand-in for Unity's physics: Raycast/RaycastAll against the world-space boxes and spheres of active colliders; Rigidbody velocity under Physics.gravity.
+// Stand-in for Unity's physics: Raycast/RaycastAll against the world-space boxes of active colliders; Rigidbody velocity under Physics.gravity.
 using System;
 using System.Collections.Generic;
 
@@ -19,7 +19,7 @@ namespace UnityEngine
 		// local-space box (center, half size) the ray is tested against
 		internal virtual void LocalBox(out Vector3 center, out Vector3 half) { center = Vector3.zero; half = Vector3.one * 0.5f; }
 		// distance along the world ray to the entry point, or -1
-		internal virtual float Hit(Ray ray)
+		internal float Hit(Ray ray)
 		{
 			Matrix4x4 w2l = transform.localToWorldMatrix.inverse;
 			Vector3 o = w2l.MultiplyPoint(ray.origin), d = w2l.MultiplyVector(ray.direction);
@@ -45,24 +45,6 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 		internal override void LocalBox(out Vector3 c, out Vector3 half) { c = center; half = size * 0.5f; }
-	}
-
-	public class SphereCollider : Collider
-	{
-		public Vector3 center { get; set; }
-		public float radius { get; set; } = 0.5f;
-		internal override float Hit(Ray ray)
-		{
-			Vector3 s = transform.lossyScale;
-			float r = radius * Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z)));
-			Vector3 oc = ray.origin - transform.TransformPoint(center);
-			float b = Vector3.Dot(oc, ray.direction), q = oc.sqrMagnitude - r * r;
-			if (q <= 0f) return 0f;
-			float disc = b * b - q;
-			if (disc < 0f) return -1f;
-			float t = -b - (float)Math.Sqrt(disc);
-			return t < 0f ? -1f : t;
-		}
 	}
 
 	public class Rigidbody : Component

@@ -29,7 +29,6 @@ public class iTween : MonoBehaviour
 
 	private Kind mKind;
 	private Hashtable mArgs;
-	private bool mFrom;        // MoveFrom: from the given values back to where the object is
 	private bool mAdd;         // RotateAdd: turn by "amount"
 	private bool mLocal;
 	private float mTime = 1f;
@@ -75,7 +74,6 @@ public class iTween : MonoBehaviour
 		iTween t = target.AddComponent<iTween>();
 		t.mKind = kind;
 		t.mArgs = args;
-		t.mFrom = from;
 		t.mAdd = add;
 		if (args.ContainsKey("time")) t.mTime = Convert.ToSingle(args["time"]);
 		if (args.ContainsKey("delay")) t.mDelay = Convert.ToSingle(args["delay"]);

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public float nearClipPlane { get; set; } = 0.3f;
 		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float depth { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
 		public RenderTexture targetTexture { get; set; }
 		float mAspect = -1f;
