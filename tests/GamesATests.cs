@@ -45,6 +45,13 @@ namespace Tests
 			Assert.True(DGame.mInstance.CanSpin());
 		}
 
+		// back to spins, the credits hold the stake paid, the lines won on the spin and the bonus award
+		static void Banked(Play p, long before, float lines, int award)
+		{
+			BackToSpins(p);
+			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+		}
+
 		static int PlayNuts(Play p)
 		{
 			return Until(p, "AmazonMiniGameEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send NutCrackerGame MeshPressed " + i, "wait 0.5" }).ToArray());
@@ -144,8 +151,7 @@ namespace Tests
 			int award = PlayNuts(p);
 			// the picks crack the awards in order; the first one cracked three times wins
 			Assert.Equal(FirstThrice(n.mAward), award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 
 		[Fact]
@@ -158,8 +164,7 @@ namespace Tests
 			// each banana picked pays the next prize; a -1 after it sends the monkey up to the next branch, a 0 ends the game
 			int[] prizes = Prizes(BananaBonusGameMan.mInstance);
 			Assert.Equal(prizes.TakeWhile(v => v != 0).Where(v => v > 0).Sum(), award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 
 		[Fact]
@@ -176,8 +181,7 @@ namespace Tests
 			p.Do("tap " + (int)at.x + " " + (int)at.y, "press btnSpinCanvas BottomGui.OnClickSpinCanvas");
 			int award = Until(p, "AmazonMiniMultiEnd", () => new[] { "wait 0.5" });
 			Assert.Equal(BottomGui.mInstance.GetStakeValue() * LocalMachine.mMultipliers[0], award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 
 		[Fact]
@@ -189,8 +193,7 @@ namespace Tests
 			int award = PlayLustre(p);
 			// the crystals show the prizes in order; the first one shown three times wins
 			Assert.Equal(FirstThrice(Prizes(Play.Find<Luster>())), award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 
 		[Fact]
@@ -203,8 +206,7 @@ namespace Tests
 			// the prize list's third entry puts the mouse under the box (1: the second prize) or a ball or a fish (the first)
 			int[] prizes = Prizes(Cat3BoxGameMan.mInstance);
 			Assert.Equal(prizes[2] == 1 ? prizes[1] : prizes[0], award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 
 		[Fact]
@@ -219,8 +221,7 @@ namespace Tests
 			int award = Until(p, "NeonMiniGameEnd", () => Enumerable.Range(0, 12).SelectMany(i => new[] { "send SGMan SGTargetPressed " + i, "wait 0.3" }).ToArray());
 			// the targets show the prizes in order; the first one shot three times wins
 			Assert.Equal(FirstThrice(Prizes(sg)), award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 
 		[Fact]
@@ -236,8 +237,7 @@ namespace Tests
 			int award = Until(p, "TreasureMiniGameEnd", () => Enumerable.Range(0, 6).SelectMany(i => new[] { "send " + room + " ColliderClicked " + i, "wait 0.5" }).ToArray());
 			// each of the six objects found pays the bonus list's first prize
 			Assert.Equal(6 * Prizes(h)[0], award);
-			BackToSpins(p);
-			Assert.Equal(before - BottomGui.mInstance.GetStakeValue() + (long)lines + award, Credits());
+			Banked(p, before, lines, award);
 		}
 	}
 }
