@@ -31,10 +31,14 @@ namespace Tests
 			p.Do("press btnLeft LobbyMapGui.OnClickLeft", "wait 1");
 			Assert.Equal("metaGame3", Application.loadedLevelName);
 
-			// the first star (the actual one) sits at the centre of the screen: a tap lights its effect, once
+			// the first star (the actual one) sits at the centre of the screen: a tap lights its effect, once; while the
+			// quest panel fades out (0.5 s after its back button) a tap is ignored
 			LobbyMapQuest q = LobbyMapQuest.mInstance;
 			Assert.True(q.mIsStarTouch);
-			p.Do("tap 512 384", "wait 0.2");
+			p.Do("press btnBackPanelQuest LobbyMapGui.OnClickBackPanelQuest", "tap 512 384", "wait 0.2");
+			Assert.True(q.mIsStarTouch);
+			Assert.Null(MyToolsFind(Active("Star1"), "StarEffect_prefab(Clone)"));
+			p.Do("wait 0.4", "tap 512 384", "wait 0.2");
 			Assert.False(q.mIsStarTouch);
 			Assert.NotNull(MyToolsFind(Active("Star1"), "StarEffect_prefab(Clone)"));
 

@@ -21,6 +21,7 @@ namespace Player
 			{
 				p.AddComponent<LobbyMapGui>();
 				Button(p, "btnBack", "Back");
+				Button(p, "btnBackPanelQuest", "Back");
 			});
 			Engine.RegisterPrefab("Star_Prefab_New", Star);
 			GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
