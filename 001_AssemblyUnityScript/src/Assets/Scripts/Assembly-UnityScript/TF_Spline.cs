@@ -82,6 +82,8 @@ public class TF_Spline : MonoBehaviour
 			float lT = mTime - mSegmentTime*lSegment;
 			lT /= mSegmentTime;
 			float lRT = mTime/(mSegmentTime*GetPointsNum());
+			bool lApplySin = false;
+			float lVal = 0;
 			if (mStartTr && mTargetTr)
 				mTravelObject.transform.rotation = Quaternion.Lerp(mStartTr.rotation, mTargetTr.rotation, lRT);
 			else if (lSegment+1<GetPointsNum()-2)
@@ -92,8 +94,8 @@ public class TF_Spline : MonoBehaviour
 				{
 					mSinTime += Time.deltaTime*1.5f;
 					float lA = Mathf.Sin(mSinTime)*mSinMoveMag;
-					float lVal = mBaseY+Mathf.Sin(lA);
-					mTravelObject.transform.localPosition = new Vector3(mTravelObject.transform.localPosition.x,lVal,mTravelObject.transform.localPosition.z);
+					lVal = mBaseY+Mathf.Sin(lA);
+					lApplySin = true;
 				}
 			}
 				
@@ -121,6 +123,8 @@ public class TF_Spline : MonoBehaviour
 				if (lSegment<mSpeedStepCntr)
 						mTravelState = 2;
 			}
+			if (lApplySin)
+				mTravelObject.transform.localPosition = new Vector3(mTravelObject.transform.localPosition.x,lVal,mTravelObject.transform.localPosition.z);
 			if (mTravelState==0)
 			{
 				mAccTime += Time.deltaTime;
