@@ -203,7 +203,7 @@ public class BananaBonusGameMan : MonoBehaviour {
         goPos.z--;
         goPart.transform.position=goPos;
         mActAwardCount++;
-        if(nextaw==0||(mActPlace==3&&nextaw==-1)||(mActPlace==3&&mBananaNumberInOnePlace>8))
+        if(nextaw==0||(mActPlace==3&&nextaw==-1)||(mActPlace==3&&mBananaNumberInOnePlace>=mGosClick.Length-1))
         {
             s="Prefabs/Banana_KorFX_Bad";
             CreateLabelAfterTap(BottomMiniGameGui.GetRewardString(aw),mGosClick[aId],2);
@@ -212,7 +212,7 @@ public class BananaBonusGameMan : MonoBehaviour {
             mCnt=0;
             mState = BonusGameState.EndAnim;
         }
-        else if(nextaw==-1||mBananaNumberInOnePlace>8)
+        else if(nextaw==-1||mBananaNumberInOnePlace>=mGosClick.Length-1)
         {
             mPrevAward=aw;
             CreateLabelAfterTap(BottomMiniGameGui.GetRewardString(aw),mGosClick[aId],1);
