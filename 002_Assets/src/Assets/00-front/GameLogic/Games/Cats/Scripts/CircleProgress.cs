@@ -133,7 +133,10 @@ public class CircleProgress : MonoBehaviour
          mNormals[i] = new Vector3(0,0,-1);
       }
 
-      mMesh = new Mesh();
+      if ( mMesh == null )
+         mMesh = new Mesh();
+      else
+         mMesh.Clear();
       mMesh.vertices = mVertices;
       mMesh.uv = mUV;
       mMesh.normals = mNormals;
