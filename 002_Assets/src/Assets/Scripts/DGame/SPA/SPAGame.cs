@@ -248,6 +248,7 @@ public class SPAGame : DGame
 	{
 		mCollapseReelNdx = 0;
 		mCascadeCnt = 0.0f;
+		mPLAPayLine = -1;
 		mStopTrailAtLastWinner = true;
 		mCascadeRound = 0;
 		mCascadeState = CascadeState.ShowPaylines;
@@ -310,6 +311,8 @@ public class SPAGame : DGame
 					// Increment "mCascadeRound" and start the pay-line animation cycle.
 					mCascadeRound++;
 					mWinnings = mCollapseInfo[mCascadeRound].mWining;
+					mPlayAnimTimer = 0;
+					mPLAPayLine = -1;
 					mPayLineMan.ShowWin (mWinnings, true);
 					mCollapseReelNdx = 0;
 					mCascadeState = CascadeState.ShowPaylines;
@@ -544,6 +547,13 @@ public class SPAGame : DGame
 		if (mState == State.BigWin)
 		{
 			return true;
+		}
+
+		if (aPayLine != mPLAPayLine || aCount != mPLACount)
+		{
+			mPLAPayLine = aPayLine;
+			mPLACount = aCount;
+			mPlayAnimTimer = 0;
 		}
 
 		int symbolValue = GetWinSymbol (aPayLine, 0);
