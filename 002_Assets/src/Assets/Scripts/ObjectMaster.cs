@@ -32,13 +32,13 @@ public class ObjectMaster : MonoBehaviour {
 	public void MoveCamera(int dir){
 		//correct angle
 		if(Camera.main.transform.eulerAngles.y < 195){
-			Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x, 195, Camera.main.transform.eulerAngles.x);
+			Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x, 195, Camera.main.transform.eulerAngles.z);
 		}
 		if(Camera.main.transform.eulerAngles.y > 330){
-			Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x, 330, Camera.main.transform.eulerAngles.x);
+			Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x, 330, Camera.main.transform.eulerAngles.z);
 		}
 		
-		Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x, Camera.main.transform.eulerAngles.y + dir, Camera.main.transform.eulerAngles.x);
+		Camera.main.transform.eulerAngles = new Vector3(Camera.main.transform.eulerAngles.x, Camera.main.transform.eulerAngles.y + dir, Camera.main.transform.eulerAngles.z);
 	
 	}
 	
