@@ -527,7 +527,7 @@ public class TFOServer : Server {
 			return;
 		}
 		mWaitingForSpinResult = false;
-		if (aResponse == null || aResponse.Results == null) {
+		if (aOK && (aResponse == null || aResponse.Results == null)) {
 			Debug.Log("NULL Results!!! " + aResponse + " < Retry.... " +
 			                                     BottomGui.mInstance.GetStakeValue() + " , "+BottomGui.mInstance.mCreditValue);
 			BottomGui.mInstance.AddCreditsValue(-BottomGui.mInstance.GetStakeValue());
@@ -535,7 +535,7 @@ public class TFOServer : Server {
 			return;
 		}
 		
-		if (aResponse.BalanceUpdates != null) {
+		if (aResponse != null && aResponse.BalanceUpdates != null) {
 			for (int i = 0; i < aResponse.BalanceUpdates.Count; ++i) {
 				if ((aResponse.BalanceUpdates[i].Currency ==
 				                    "coin") && (aResponse.BalanceUpdates[i].Amt > 0)) {
@@ -694,7 +694,9 @@ dumpMtx( lCollapseInfo.mMtx );
 						}
 					}
 				}
-				DGame.mInstance.mCollapseInfo[0].mAllwining = lAllTotalWin;
+				if (DGame.mInstance.mCollapseInfo.Count > 0) {
+					DGame.mInstance.mCollapseInfo[0].mAllwining = lAllTotalWin;
+				}
 			}
 		} else {
 			for (int i = 0; i < lOW_Results.Paylines.Count; ++i) {
