@@ -106,6 +106,7 @@ public class TileBase : MonoBehaviour {
 		return true;
 	}
 	public virtual void CancelFade() {
+		mFadeState = FadeState.FadedIn;
 		mAlpha = 1;
 		RefreshIntensity(mAlpha);
 	}
