@@ -204,7 +204,11 @@ public class BgHumanIrishAnimation : MonoBehaviour {
 			return;
 		}
 		if (mAnimTo[mHumanPosition, toPos].Count == 0) {
-			SetAnimIdle();
+			if (mIsWaitingHappy) {
+				StartAnimHappy();
+			} else {
+				SetAnimIdle();
+			}
 			return;
 		}
 		int lIdx = Random.Range (0, mAnimTo [mHumanPosition, toPos].Count);
@@ -305,6 +309,15 @@ public class BgHumanIrishAnimation : MonoBehaviour {
 		}
 
 		if ((mState == MyStates.Happy)||(mState == MyStates.ChangePos)) {
+			return;
+		}
+		bool lHasTarget = false;
+		for (int i = 0; i < mAnimPosCount; i++) {
+			if (i != mHumanPosition && mAnimTo [mHumanPosition, i].Count > 0) {
+				lHasTarget = true;
+			}
+		}
+		if (!lHasTarget) {
 			return;
 		}
 		int lNewPos = (mHumanPosition + Random.Range (1, mAnimPosCount)) % mAnimPosCount;
