@@ -103,13 +103,23 @@ namespace UnityEngine
 		public void Play(string stateName) { }
 	}
 
-	// a curve set in the inspector: the art is missing and no code gives keys, so it has none and is 0 everywhere
+	// a curve set in the inspector: the art is missing, so it has no keys and is 0 everywhere;
+	// a curve the code makes with Linear runs straight between its two keys
 	[Serializable]
 	public class AnimationCurve
 	{
+		private float[] mKeys = new float[0];
 		public AnimationCurve() { }
-		public int length { get { return 0; } }
-		public float Evaluate(float t) { return 0f; }
+		public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			return new AnimationCurve { mKeys = new[] { timeStart, valueStart, timeEnd, valueEnd } };
+		}
+		public int length { get { return mKeys.Length / 2; } }
+		public float Evaluate(float t)
+		{
+			if (mKeys.Length == 0) return 0f;
+			return Mathf.Lerp(mKeys[1], mKeys[3], (t - mKeys[0]) / (mKeys[2] - mKeys[0]));
+		}
 	}
 
 	// a gradient set in the inspector: the art is missing and no code gives keys, so it is white everywhere

@@ -33,7 +33,7 @@ public class TargetMov : MonoBehaviour
 		mCurve = aCurv;
 		if ( mCurve == null )
 		{
-			mCurve = new AnimationCurve();
+			mCurve = AnimationCurve.Linear( 0f, 0f, 1f, 1f );
 		}
 		mTimeEnd = aTimeEnd;
 		mTime = -aDelay;
