@@ -15,6 +15,8 @@ public class TestMesh : MonoBehaviour
 		Debug.Log("testmesh start");
 		MeshFilter startMF = go.GetComponent<MeshFilter>() as MeshFilter;
 		Vector3[] verts = startMF.mesh.vertices;
+		startpos = (Vector3[])verts.Clone();
+		endpos = (Vector3[])verts.Clone();
 		Debug.Log("testmesh 2");
 		for ( int i = 0; i < verts.Length; i++ )
 		{
