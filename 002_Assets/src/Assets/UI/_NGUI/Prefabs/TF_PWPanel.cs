@@ -524,7 +524,7 @@ public class TF_PWPanel : MonoBehaviour
                 return;
             }
             mSubPowerUpTouch[mActiveSub] = false;
-            GameObject ggg = GameObject.Find(mSubPrefabNames[mActiveSub] + aId);
+            GameObject ggg = mSubPanels[subActiveIndex[aId]];
             BottomGui.mInstance.mGoBoostFlyingLittle = BoostFlyingLittleAnimation.BoostFlyingLittleCreate(ggg.gameObject.transform.position, mActiveSub);
             BottomGui.mInstance.mIsNeedBoostProgress = true;
             TF_Tween component = mSubPanels[subActiveIndex[aId]].GetComponent<TF_Tween>();
