@@ -50,6 +50,8 @@ public class PayLineMan : MonoBehaviour
 	{
 		if( DGame.mGameID == "dragon" )
 			mPayLineCount = 40;
+		else
+			mPayLineCount = 30;
 
 		InitSegments();
 		Order();
@@ -530,7 +532,8 @@ public class PayLineMan : MonoBehaviour
 					DGame.mInstance.ShowTileFrames( w.mPayline, w.mCount, w.mDirection );
 				}
 			}
-			n++;
+			if ( w.mPayline >= 0 && w.mPayline < mPayLines.Count )
+				n++;
 		}
 	}
 
