@@ -162,6 +162,7 @@ public class TutoFix
 		if(bButton!=null)
 		{
 			aPosition = aButtonObj.transform.localPosition;
+			return true;
 		}
 		return false;
 	}
