@@ -249,7 +249,7 @@ public class ReelCanvas : MonoBehaviour {
 
         mFadeMag = 0.0f;
 
-        if (mState != CanvasState.ALPHA)
+        if (mState != CanvasState.ALPHA && mState != CanvasState.TO_ALPHA)
         {
             mState = CanvasState.TO_BLUR_FROM_COLUMN_ALPHA;
         }
