@@ -230,7 +230,7 @@ public class TF_Spline : MonoBehaviour
 			lS[0] = mCtrlPoints[aActCtrl].transform.position;
 			lS[1] = mCtrlPoints[aActCtrl].transform.position;
 			lS[2] = mCtrlPoints[aActCtrl+1].transform.position;
-			lS[3] = mCtrlPoints[aActCtrl+2].transform.position;
+			lS[3] = mCtrlPoints[Mathf.Min(aActCtrl+2, mCtrlPoints.Count-1)].transform.position;
 		}
 		else if (aActCtrl==(mCtrlPoints.Count-2))
 		{

@@ -62,7 +62,7 @@ public class Spline : MonoBehaviour
             else
                 p[2] = mCtrlPoints[aActCtrl + 1].transform.position;
 
-            p[3] = mCtrlPoints[aActCtrl + 2].transform.position;
+            p[3] = mCtrlPoints[Mathf.Min(aActCtrl + 2, mCtrlPoints.Count - 1)].transform.position;
         }
         else if (aActCtrl == mCtrlPoints.Count - 2)
         {
