@@ -33,7 +33,7 @@ public class SymbolHelper3D : MonoBehaviour {
 
     public GameObject GetModel(int aIndex)
     {
-        if (aIndex < g3DSymbols.Count)
+        if (aIndex < g3DSymbols.Count && g3DSymbols[aIndex] != null)
         {
             return Instantiate(g3DSymbols[aIndex]) as GameObject;
         }
