@@ -49,7 +49,7 @@ public class Powerup_ActivatedRes : OWBody {
 
     public Powerup_ActivePowerup Powerup { get; set; }
 
-    public int Now { get; set; }
+    public long Now { get; set; }
 
     public override void ParamString(StringBuilder s) {
         s.Append(", Powerup=" + Powerup);

@@ -74,7 +74,7 @@ namespace Melnomex.Client.Core.RTP.ServiceHandlers
 			if (res == null) {
 				UnityEngine.Debug.Log("Powerup not activated: " + msg.Body);
 			} else if (OnPowerUpActivated != null) {
-				OnPowerUpActivated(res.Powerup, res.Now);
+				OnPowerUpActivated(res.Powerup, (int)res.Now);
 			}
 		}
 	}

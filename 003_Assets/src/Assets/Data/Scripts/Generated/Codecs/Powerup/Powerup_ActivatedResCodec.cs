@@ -24,7 +24,7 @@ public class Powerup_ActivatedResCodec : CodecSupport
         } else {
             throw new Exception("Missing required field in encoding: Powerup_ActivatedRes.Powerup");
         }
-        x.Now = (int)json.getInt(NOW, true);
+        x.Now = (long)json.getLong(NOW, true);
 
         x.Json = json;
     }
@@ -39,7 +39,7 @@ public class Powerup_ActivatedResCodec : CodecSupport
         }else {
             throw new Exception("Property cannot be non-null: Powerup_ActivatedRes.Powerup");
         }
-        json.putInt(NOW,x.Now);
+        json.putLong(NOW,x.Now);
     }
 }
 }
