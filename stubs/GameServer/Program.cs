@@ -101,15 +101,11 @@ namespace GameServer
 			}
 		}
 
-		// The form's `json` value: BrivaFen sends the JSON as it is (it may hold '&', '+', '%'), so all after the
-		// first "json="; VelnoTra's WWWForm sends it escaped (starts "%7B"), so that one is unescaped up to the next '&'.
+		// The form's `json` value, escaped as BrivaFen and WWWForm send it, up to the next '&'.
 		private static string JsonField(string body)
 		{
 			int at = body.IndexOf("json=", StringComparison.Ordinal);
 			string value = at < 0 ? "" : body.Substring(at + 5);
-			if (value.StartsWith('{')) {
-				return value;
-			}
 			int end = value.IndexOf('&');
 			return WebUtility.UrlDecode(end < 0 ? value : value.Substring(0, end));
 		}

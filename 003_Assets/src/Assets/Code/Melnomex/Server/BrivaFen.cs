@@ -93,7 +93,7 @@ namespace Melnomex.Server {
 			request.Method = "POST";
 
 			// Create POST data 
-			string postDataString = "json="+json.ToString();
+			string postDataString = "json="+WebUtility.UrlEncode(json.ToString());
 			byte[] postDataBytes = Encoding.UTF8.GetBytes(postDataString);
 
 			// Set the POST data as the request body.  
