@@ -46,7 +46,6 @@ namespace GameServer
 			CodecFactory f = new CodecFactory();
 			f.Log = delegate (string msg) { };
 			f.register(new SpinResultsCodec());
-			f.register(new SpinCodec());
 			return f;
 		}
 
@@ -235,25 +234,6 @@ namespace GameServer
 			OW_SpinResults me = (OW_SpinResults)obj;
 			json.put(REELS, me.Reels);
 			json.putInt(WIN_CLASS, me.WinClass);
-		}
-	}
-}
-
-namespace GameServer
-{
-	// The SDK's OW_Spin decoder requires "forced", which its encoder leaves out when there is none.
-	public class SpinCodec : OW_SpinCodec
-	{
-		public override void decode(JsonObject json, object obj)
-		{
-			bool none = json.get(FORCED, false) == null;
-			if (none) {
-				json.put(FORCED, new List<object>());
-			}
-			base.decode(json, obj);
-			if (none) {
-				((OW_Spin)obj).Forced = null;
-			}
 		}
 	}
 }

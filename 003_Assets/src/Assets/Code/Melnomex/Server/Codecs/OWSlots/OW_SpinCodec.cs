@@ -27,7 +27,9 @@ namespace Melnomex.Server.Codecs.OWSlots
         res.Pups = (List<System.Object>) json.get(PUPS, false);
       }
       res.Debug = json.getBoolean(DEBUG, false);
-      res.Forced = xformListOfLists<long,int>(extractListOfLists<long>(json, FORCED, true));
+      if (json.has(FORCED)) {
+        res.Forced = xformListOfLists<long,int>(extractListOfLists<long>(json, FORCED, false));
+      }
       res.Json = json;
     }
 
