@@ -36,7 +36,9 @@ namespace Melnomex.Websockets
 		{
 			byte []header = ReadBytes(socket, 2);
 
-			m_seenFinalFrame = (header[0] & 0x80) != 0;
+			bool control = (header[0] & 0x08) != 0;
+			if(!control)
+				m_seenFinalFrame = (header[0] & 0x80) != 0;
 			bool masked = (header[1] & 0x80) != 0;
 			long length = header[1] & 0x7F;
 
@@ -54,7 +56,8 @@ namespace Melnomex.Websockets
 					payload[i] ^= mask[i % 4];
 			}
 
-			m_payload.Write(payload, 0, payload.Length);
+			if(!control)
+				m_payload.Write(payload, 0, payload.Length);
 		}
 
 		// Sends the payload as one final, masked text frame (client to server).
