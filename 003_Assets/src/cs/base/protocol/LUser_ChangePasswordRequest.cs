@@ -7,7 +7,7 @@ public class LUser_ChangePasswordRequest : OWBody {
     public LUser_ChangePasswordRequest() : base("luser_changePassword") { }
     public string Password { get; set; }
     public override void ParamString(StringBuilder s) {
-        s.Append(", Password=" + Password);
+        s.Append(", Password=" + (Password == null ? "" : "***"));
     }
 }
 }
