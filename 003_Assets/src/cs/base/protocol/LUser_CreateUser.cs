@@ -11,7 +11,7 @@ public class LUser_CreateUser : OWBody {
     public Dictionary<string,object> Props { get; set; }
     public override void ParamString(StringBuilder s) {
         s.Append(", Username=" + Username);
-        s.Append(", Password=" + Password);
+        s.Append(", Password=" + (Password == null ? "" : "***"));
         s.Append(", Props=" + Props);
     }
 }
