@@ -9,7 +9,7 @@ public class LUser_UpdateUser : OWBody {
     public string Password { get; set; }
     public override void ParamString(StringBuilder s) {
         s.Append(", Username=" + Username);
-        s.Append(", Password=" + Password);
+        s.Append(", Password=" + (Password == null ? "" : "***"));
     }
 }
 }
