@@ -688,7 +688,7 @@ public class ReconnectAuthInfo : OWObject {
     public string Cid { get; set; }
 
     public override void ParamString(StringBuilder s) {
-        s.Append(", Token=" + Token);
+        s.Append(", Token=" + (Token == null ? "" : "***"));
         s.Append(", Cid=" + Cid);
     }
 }
@@ -701,7 +701,7 @@ public class ReconnectToken : OWObject {
     public int Timeout { get; set; }
 
     public override void ParamString(StringBuilder s) {
-        s.Append(", Token=" + Token);
+        s.Append(", Token=" + (Token == null ? "" : "***"));
         s.Append(", Timeout=" + Timeout);
     }
 }

@@ -19,8 +19,8 @@ namespace Melnomex.Server.API
         public override void ParamString(StringBuilder s)
         {
             s.Append(", Username=" + Username);
-            s.Append(", Password=" + Password);
-            s.Append(", Token=" + Token);
+            s.Append(", Password=" + (Password == null ? "" : "***"));
+            s.Append(", Token=" + (Token == null ? "" : "***"));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace Melnomex.Server.API {
         
         public override void ParamString(StringBuilder s) {
             s.Append(", Id=" + Id);
-s.Append(", AccessToken=" + AccessToken);
+s.Append(", AccessToken=" + (AccessToken == null ? "" : "***"));
 s.Append(", LoginUrl=" + LoginUrl);
 s.Append(", Name=" + Name);
         }

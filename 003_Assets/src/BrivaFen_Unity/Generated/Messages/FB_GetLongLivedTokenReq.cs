@@ -12,7 +12,7 @@ namespace Melnomex.Server.API {
         
         public override void ParamString(StringBuilder s) {
             base.ParamString(s);
-            s.Append(", Token=" + Token);
+            s.Append(", Token=" + (Token == null ? "" : "***"));
         }
     }
 

@@ -11,7 +11,7 @@ namespace Melnomex.Server.API {
         public string Token { get; set; }
         
         public override void ParamString(StringBuilder s) {
-            s.Append(", Token=" + Token);
+            s.Append(", Token=" + (Token == null ? "" : "***"));
         }
     }
 

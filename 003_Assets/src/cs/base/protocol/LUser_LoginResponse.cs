@@ -7,7 +7,7 @@ public class LUser_LoginResponse : OWBody {
     public LUser_LoginResponse() : base("luserAuth") { }
     public string Token { get; set; }
     public override void ParamString(StringBuilder s) {
-        s.Append(", Token=" + Token);
+        s.Append(", Token=" + (Token == null ? "" : "***"));
     }
 }
 }

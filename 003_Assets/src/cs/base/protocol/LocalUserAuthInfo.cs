@@ -10,8 +10,8 @@ public class LocalUserAuthInfo : OWObject {
     public string Token { get; set; }
     public override void ParamString(StringBuilder s) {
         s.Append(", Username=" + Username);
-        s.Append(", Password=" + Password);
-        s.Append(", Token=" + Token);
+        s.Append(", Password=" + (Password == null ? "" : "***"));
+        s.Append(", Token=" + (Token == null ? "" : "***"));
     }
 }
 }

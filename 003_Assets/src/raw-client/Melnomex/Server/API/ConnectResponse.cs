@@ -18,7 +18,7 @@ namespace Melnomex.Server.API
             base.ParamString (s);
             s.Append(", Auth=" + Auth);
             s.Append(", Uid=" + Uid);
-            s.Append(", Token=" + Token);
+            s.Append(", Token=" + (Token == null ? "" : "***"));
             s.Append(", Reconnect=" + Reconnect);
         }
     }
