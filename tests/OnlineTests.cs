@@ -142,6 +142,25 @@ namespace Tests
 			}
 		}
 
+		// The server refuses a spin (the coins went elsewhere): the game says so once, and closing the message takes it
+		// back to the wrapper's lobby.
+		[Fact]
+		public void ASpinTheServerRefusesShowsTheErrorBackToTheLobby()
+		{
+			using (GameServer.Host host = GameServer.Host.Start(0)) {
+				try {
+					Play p = Online(host);
+					host.Answers.Balance = 0;
+					p.Do(Games.Spin, "wait 2");
+					Assert.Contains("PopUp: SystemMessage Spin Error! <Error Code: " + GameServer.Answers.INSUFFICIENT_BALANCE + ">", p.Log.ToString());
+					p.Do("wait 3");
+					Assert.Equal(TransitionManager.WRAPPER_SCENE, Application.loadedLevelName);
+				} finally {
+					NetworkObserver.Instance = null; // back to offline for the tests after
+				}
+			}
+		}
+
 		[Fact]
 		public void VelnoTraPingsFromACoroutine()
 		{

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using Melnomex.Server.API;
 using Melnomex.Server.API.OWSlots;
+using Melnomex.Server.API.Powerup;
 using Melnomex.Server.Codecs.OWSlots;
 using Melnomex.Server.Util;
 using Melnomex.Websockets;
@@ -63,6 +64,12 @@ namespace Tests
 			Assert.Equal("Missing required field in encoding: OW_SpinResults.Config", e.Message);
 			e = Assert.Throws<Exception>(() => factory.decode(new JsonObject("{\"_t\":\"owslot.spin\",\"lines\":20,\"betper\":1,\"forced\":[]}")));
 			Assert.Contains("smid", e.Message);
+
+			// what encode leaves out is not required: a spin with no forced reels, a powerup reply's clock in milliseconds
+			OW_Spin plain = (OW_Spin)factory.decode(factory.encode(new OW_Spin { Lines = 20, Betper = 1, Smid = "cats" }));
+			Assert.Null(plain.Forced);
+			object activated = factory.decode(new JsonObject("{\"_t\":\"powerup.activatedRes\",\"pup\":{\"_t\":\"activePowerup\",\"p\":\"x2\",\"t\":\"coin\",\"e\":0},\"now\":1797110877325}"));
+			Assert.Equal(1797110877325, ((Powerup_ActivatedRes)activated).Now);
 		}
 
 		[Fact]
@@ -85,9 +92,12 @@ namespace Tests
 							Assert.Equal(text, got.GetData());
 						}
 
-						// Server frames come unmasked and may be split: "abc" (no FIN), then "de" (FIN).
-						server.Send(new byte[] { 0x01, 3, (byte)'a', (byte)'b', (byte)'c', 0x80, 2, (byte)'d', (byte)'e' });
+						// Server frames come unmasked and may be split: "abc" (no FIN), then "de" (FIN);
+						// a ping between them (a control frame, FIN set) adds nothing and ends nothing
+						server.Send(new byte[] { 0x01, 3, (byte)'a', (byte)'b', (byte)'c', 0x89, 2, (byte)'h', (byte)'i', 0x80, 2, (byte)'d', (byte)'e' });
 						Message split = new Message();
+						split.ReadFrame(client);
+						Assert.False(split.SeenFinalFrame());
 						split.ReadFrame(client);
 						Assert.False(split.SeenFinalFrame());
 						split.ReadFrame(client);

@@ -45,6 +45,7 @@ namespace GameServer
 		private readonly CodecFactory mFactory = Answers.MakeFactory();
 		private readonly CancellationTokenSource mStopping = new CancellationTokenSource();
 
+		public Answers Answers { get { return mAnswers; } }
 		public int Port { get; private set; }
 		public string WebsocketUrl { get { return "ws://127.0.0.1:" + Port + "/rtp"; } }
 		public string HttpUrl { get { return "http://127.0.0.1:" + Port + "/"; } }
