@@ -202,7 +202,10 @@ namespace Tests
 			Play p = Start(2);
 			long before = ForceBonus(p, 2, PlayLustre);
 			float lines = DGame.mInstance.mAllWin;
-			int award = PlayBoxes(p);
+			int award = Until(p, "CatMiniGameBoxesEnd", () => new[] { "tap 512 384", "wait 0.1" });
+			// the camera started back to where it stood a half second before the popup, in one second, once
+			p.Do("wait 0.6");
+			Assert.Equal(((GameObject)Field(Cat3BoxGameMan.mInstance, "mTargetStart")).transform.localPosition, DGame.GetMyMainCamera().transform.localPosition);
 			// the prize list's third entry puts the mouse under the box (1: the second prize) or a ball or a fish (the first)
 			int[] prizes = Prizes(Cat3BoxGameMan.mInstance);
 			Assert.Equal(prizes[2] == 1 ? prizes[1] : prizes[0], award);

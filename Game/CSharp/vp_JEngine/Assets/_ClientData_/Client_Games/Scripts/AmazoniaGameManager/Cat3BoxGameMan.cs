@@ -299,6 +299,8 @@ public class Cat3BoxGameMan : MonoBehaviour
 				{
 					StartIdleAnim();
 					mIsIdle = true;
+					AnimationBg.CatActivate(true, true);
+					CameraAnimation.cameraMoveToTarget(mTargetStart, 1.0f);	// Return to start position
 				}
 				if (mCnt >= (mTimeEnd + 0.5f))
 				{
@@ -317,8 +319,6 @@ public class Cat3BoxGameMan : MonoBehaviour
 					mCnt = 0f;
 					mState = State.EndDialog;
 				}
-				AnimationBg.CatActivate(true, true);
-				CameraAnimation.cameraMoveToTarget(mTargetStart, 1.0f);	// Return to start position
 			}
 			break;
 		case State.EndDialog:
